@@ -13,7 +13,6 @@ using System.Windows.Input;
 using System.Windows.Media.Effects;
 using IxbeZo;
 using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 using System.Windows.Threading;
 
 

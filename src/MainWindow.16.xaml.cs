@@ -12,6 +12,7 @@ using System.Windows.Documents;
 using System.Windows.Resources;
 using System.Windows.Controls.Primitives;
 using System.IO.Ports;
+using IxbeZo.m_UC_Model;
 
 namespace IxbeZo
 {

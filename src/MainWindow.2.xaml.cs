@@ -17,13 +17,13 @@ namespace IxbeZo
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// Plain pass-through to field b with no null check and no change notification, so bindings
+        /// Plain pass-through to field ScriptParser with no null check and no change notification, so bindings
         /// are not told when it is replaced.
         /// </summary>
         public FileScriptParser commonConfigSetting
         {
-            get { return b; }
-            set { b = value; }
+            get { return ScriptParser; }
+            set { ScriptParser = value; }
         }
 
         /// <summary>
@@ -31,10 +31,10 @@ namespace IxbeZo
         /// </summary>
         public C_DlgItemSetting45 m_clsDlgItemSet45
         {
-            // Same pass-through to field c, with no null check or change notification.
-            // Init2DefaultConfig calls into it, so c must be set first.
-            get { return c; }
-            set { c = value; }
+            // Same pass-through to field m_DlgItemSetting, with no null check or change notification.
+            // Init2DefaultConfig calls into it, so m_DlgItemSetting must be set first.
+            get { return m_DlgItemSetting; }
+            set { m_DlgItemSetting = value; }
         }
 
         /// <summary>

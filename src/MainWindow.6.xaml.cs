@@ -13,7 +13,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using System.ComponentModel;
 using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 
 using Microsoft.Win32;
 using System.Diagnostics;

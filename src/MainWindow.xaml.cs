@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Interop;
 using System.Windows.Automation.Peers;
 using IxbeZo;
-using IxbeZo.FT8003Config;
 using System.Windows.Documents;
 using IxbeZo.m_UC_Model;
 
@@ -187,13 +186,21 @@ namespace IxbeZo
         private string m_strFilePath;
         private string m_strFailRemark;
 
-        enum E_BtnOptType
+        /// <summary>
+        /// Button operation codes. eBtn_OPT_STOP takes 0x02 implicitly, while the on/off test is
+        /// pinned at 0x13.
+        /// </summary>
+        public enum E_BtnOptType
         {
             E_BTN_NONE_TYPE = 0x00,
             E_BTN_VERIFY_TYPE = 0x01,
             E_BTN_WRITE_TYPE = 0x02,
             E_BTN_CHECK_VER_TYPE = 0x03,
             E_BTN_ERASE_TYPE = 0x04,
+            //common
+            eBtn_OPT_DEBUG = 0x01,
+            eBtn_OPT_STOP,
+            eBtn_OPT_ON_OFF_TEST = 0x13,
         };
         E_BtnOptType m_eBtnOptType = E_BtnOptType.E_BTN_NONE_TYPE;
 

@@ -8,8 +8,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml.Schema;
-using CommunicationCommon;
-using HID;
 
 namespace IxbeZo
 {
