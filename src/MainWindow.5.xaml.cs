@@ -707,6 +707,7 @@ namespace IxbeZo
                 return;
             }
 
+            m_eBtnOptType = E_BtnOptType.eBtn_OPT_STOP;
             this.ExecuteStopOperation();
         }
 

@@ -405,7 +405,7 @@ namespace IxbeZo
 
                 nRet = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0, ref sPreCcfgReg);
 
-                if (bRet != true)
+                if (nRet != 0)
                 {
                     nRet = 2;
                     return nRet;
@@ -419,7 +419,7 @@ namespace IxbeZo
                 // 0x01 configured gives 0xB7.
                 byRdVal &= 0xB6;  //10110110               
                 sPreReg.adwRegVal[0] = (byte)((sPreReg.adwRegVal[0] & 0xFF) | byRdVal);
-                byRdVal = (byte)sPreReg.adwRegVal[1];
+                byRdVal = (byte)sPreCcfgReg.adwRegVal[1];
                 byRdVal &= 0x9F;  //10011111       
                 sPreReg.adwRegVal[1] = (byte)((sPreReg.adwRegVal[1] & 0xFF) | byRdVal);
 

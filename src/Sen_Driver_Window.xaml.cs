@@ -631,11 +631,10 @@ namespace IxbeZo
             this.textBlock_OcpDa_Voltage.Inlines.Clear();
             this.textBlock_OcpDa_Voltage.Inlines.Add(Vot);
 
-            // The sensorless panel mirrors the voltage text only once that panel exists.
+            // The sensorless panel shows the same voltage in its own span once that panel exists.
             if (this.m_SensorlessUC != null)
             {
-                this.m_SensorlessUC.textBlock_OcpDa_Voltage.Inlines.Clear();
-                this.m_SensorlessUC.textBlock_OcpDa_Voltage.Inlines.Add(Vot);
+                this.m_SensorlessUC.ShowOcpDaVoltage(OCL_DA.ToString());
             }
             gSpan = Vot;
         }
