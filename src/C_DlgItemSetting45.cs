@@ -20,10 +20,6 @@ namespace IxbeZo
             get { return (MainWindow)Application.Current.MainWindow; }
         }
 
-        public C_DlgItemSetting45()
-        {
-        }
-
         #region Defaults
         public void Init2DefaultConfig()
         {

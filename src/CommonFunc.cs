@@ -29,7 +29,14 @@ namespace IxbeZo
             SetBinding2Ctrl(src, dst, ToggleButton.IsCheckedProperty, BindingMode.TwoWay);
         }
 
-        // Ranges and ticks must be copied first, or the mirror clamps the bound value.
+        // Ranges and ticks are copied before a slider is bound, or the mirror clamps the bound value.
+        public static void CopyRange(Slider src, Slider dst)
+        {
+            dst.Minimum = src.Minimum;
+            dst.Maximum = src.Maximum;
+            dst.Ticks = src.Ticks;
+        }
+
         public static void SetBinding2Slider(Slider src, Slider dst)
         {
             SetBinding2Ctrl(src, dst, RangeBase.ValueProperty, BindingMode.TwoWay);

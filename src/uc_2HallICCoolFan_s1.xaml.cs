@@ -26,13 +26,6 @@ namespace IxbeZo
 
         #region <<< Init & Binding >>>
 
-        private static void CopyRange(Slider src, Slider dst)
-        {
-            dst.Minimum = src.Minimum;
-            dst.Maximum = src.Maximum;
-            dst.Ticks = src.Ticks;
-        }
-
         private void InitUICtrl()
         {
             this.comboBox_HallMode.ItemsSource = mainWindow.comboBox_HallMode.Items;
@@ -41,14 +34,14 @@ namespace IxbeZo
             this.comboBox_SMPMode.ItemsSource = mainWindow.comboBox_SMPMode.Items;
             this.comboBox_ContrlMode.ItemsSource = mainWindow.comboBox_ContrlMode.Items;
 
-            CopyRange(mainWindow.slider_BaseFreq, this.slider_BaseFreq);
-            CopyRange(mainWindow.slider_SampleTime, this.slider_SampleTime);
-            CopyRange(mainWindow.slider_TSMIN, this.slider_TSMIN);
-            CopyRange(mainWindow.slider_EFreQAcc, this.slider_EFreQAcc);
-            CopyRange(mainWindow.slider_EFreQMin, this.slider_EFreQMin);
-            CopyRange(mainWindow.slider_WOutMax, this.slider_WOutMax);
-            CopyRange(mainWindow.slider_StbInc, this.slider_StbInc);
-            CopyRange(mainWindow.slider_StaInc, this.slider_StaInc);
+            CommonFunc.CopyRange(mainWindow.slider_BaseFreq, this.slider_BaseFreq);
+            CommonFunc.CopyRange(mainWindow.slider_SampleTime, this.slider_SampleTime);
+            CommonFunc.CopyRange(mainWindow.slider_TSMIN, this.slider_TSMIN);
+            CommonFunc.CopyRange(mainWindow.slider_EFreQAcc, this.slider_EFreQAcc);
+            CommonFunc.CopyRange(mainWindow.slider_EFreQMin, this.slider_EFreQMin);
+            CommonFunc.CopyRange(mainWindow.slider_WOutMax, this.slider_WOutMax);
+            CommonFunc.CopyRange(mainWindow.slider_StbInc, this.slider_StbInc);
+            CommonFunc.CopyRange(mainWindow.slider_StaInc, this.slider_StaInc);
         }
 
         private void SetBinding2MainWindowCtrl()

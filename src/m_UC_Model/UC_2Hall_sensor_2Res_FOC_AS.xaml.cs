@@ -30,13 +30,6 @@ namespace IxbeZo.m_UC_Model
 
         #region <<< Init & Binding >>>
 
-        private static void CopyRange(Slider src, Slider dst)
-        {
-            dst.Minimum = src.Minimum;
-            dst.Maximum = src.Maximum;
-            dst.Ticks = src.Ticks;
-        }
-
         private void InitUIParam()
         {
             // The hall-mode list is this panel's own (two-hall modes only), so it is not bound by index.
@@ -48,15 +41,15 @@ namespace IxbeZo.m_UC_Model
             comboBox_FgDiv.ItemsSource = mainWindow.comboBox_FgDiv.Items;
             comboBox_FgMul.ItemsSource = mainWindow.comboBox_FgMul.Items;
 
-            CopyRange(mainWindow.slider_HallLockSel, slider_HallLockSel);
-            CopyRange(mainWindow.slider_BaseFreq, slider_BaseFreq);
-            CopyRange(mainWindow.slider_SampleTime, slider_SampleTime);
-            CopyRange(mainWindow.slider_StaticSpeed, slider_StaticSpeed);
-            CopyRange(mainWindow.slider_EFreQAcc, slider_EFreQAcc);
-            CopyRange(mainWindow.slider_WOutMax, slider_WOutMax);
-            CopyRange(mainWindow.slider_StbInc, slider_StbInc);
-            CopyRange(mainWindow.slider_StaInc, slider_StaInc);
-            CopyRange(mainWindow.slider_LockEmf, slider_LockEmf);
+            CommonFunc.CopyRange(mainWindow.slider_HallLockSel, slider_HallLockSel);
+            CommonFunc.CopyRange(mainWindow.slider_BaseFreq, slider_BaseFreq);
+            CommonFunc.CopyRange(mainWindow.slider_SampleTime, slider_SampleTime);
+            CommonFunc.CopyRange(mainWindow.slider_StaticSpeed, slider_StaticSpeed);
+            CommonFunc.CopyRange(mainWindow.slider_EFreQAcc, slider_EFreQAcc);
+            CommonFunc.CopyRange(mainWindow.slider_WOutMax, slider_WOutMax);
+            CommonFunc.CopyRange(mainWindow.slider_StbInc, slider_StbInc);
+            CommonFunc.CopyRange(mainWindow.slider_StaInc, slider_StaInc);
+            CommonFunc.CopyRange(mainWindow.slider_LockEmf, slider_LockEmf);
         }
 
         private void SetBinding2MainWindowCtrl()

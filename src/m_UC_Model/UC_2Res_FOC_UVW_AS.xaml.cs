@@ -31,13 +31,6 @@ namespace IxbeZo.m_UC_Model
 
         #region <<< Init & Binding >>>
 
-        private static void CopyRange(Slider src, Slider dst)
-        {
-            dst.Minimum = src.Minimum;
-            dst.Maximum = src.Maximum;
-            dst.Ticks = src.Ticks;
-        }
-
         private void InitUIParam()
         {
             comboBox_FanDaBeiShu.ItemsSource = mainWindow.comboBox_FanDaBeiShu.Items;
@@ -48,16 +41,16 @@ namespace IxbeZo.m_UC_Model
             comboBox_FaultRestoreTimes.ItemsSource = mainWindow.comboBox_FaultRestoreTimes.Items;
             comboBox_ContrlMode.ItemsSource = mainWindow.comboBox_ContrlMode.Items;
 
-            CopyRange(mainWindow.slider_BaseFreq, slider_BaseFreq);
-            CopyRange(mainWindow.slider_SampleTime, slider_SampleTime);
-            CopyRange(mainWindow.slider_TSMIN, slider_TSMIN);
-            CopyRange(mainWindow.slider_StaticSpeed, slider_StaticSpeed);
-            CopyRange(mainWindow.slider_LockEmf, slider_LockEmf);
-            CopyRange(mainWindow.slider_EFreQAcc, slider_EFreQAcc);
-            CopyRange(mainWindow.slider_EFreQMin, slider_EFreQMin);
-            CopyRange(mainWindow.slider_WOutMax, slider_WOutMax);
-            CopyRange(mainWindow.slider_StbInc, slider_StbInc);
-            CopyRange(mainWindow.slider_StaInc, slider_StaInc);
+            CommonFunc.CopyRange(mainWindow.slider_BaseFreq, slider_BaseFreq);
+            CommonFunc.CopyRange(mainWindow.slider_SampleTime, slider_SampleTime);
+            CommonFunc.CopyRange(mainWindow.slider_TSMIN, slider_TSMIN);
+            CommonFunc.CopyRange(mainWindow.slider_StaticSpeed, slider_StaticSpeed);
+            CommonFunc.CopyRange(mainWindow.slider_LockEmf, slider_LockEmf);
+            CommonFunc.CopyRange(mainWindow.slider_EFreQAcc, slider_EFreQAcc);
+            CommonFunc.CopyRange(mainWindow.slider_EFreQMin, slider_EFreQMin);
+            CommonFunc.CopyRange(mainWindow.slider_WOutMax, slider_WOutMax);
+            CommonFunc.CopyRange(mainWindow.slider_StbInc, slider_StbInc);
+            CommonFunc.CopyRange(mainWindow.slider_StaInc, slider_StaInc);
         }
 
         private void SetBinding2MainWindowCtrl()
