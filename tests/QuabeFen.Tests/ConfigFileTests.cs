@@ -7,6 +7,7 @@ namespace IxbeZo.Tests
 {
     public class ConfigFileTests : IDisposable
     {
+        private const string SW_NAME = "ThisSw";
         private readonly string m_strDir = Directory.CreateTempSubdirectory("h1cfg").FullName;
         private readonly CultureInfo m_culture = CultureInfo.CurrentCulture;
 
@@ -18,7 +19,7 @@ namespace IxbeZo.Tests
 
         private FileScriptParser NewConfig()
         {
-            return new FileScriptParser { m_strSwName = "FT8133", m_fRS = 0.0000952f, m_fDqKp = 1.7f,
+            return new FileScriptParser { m_strSwName = SW_NAME, m_fRS = 0.0000952f, m_fDqKp = 1.7f,
                 m_dStaticSpeed = 0.1, m_dwMaxSpeed = 4000000000u, m_strSlaveId = "0x1F", m_byTSMIN = 5, m_byTSMin = 7 };
         }
 
@@ -30,7 +31,7 @@ namespace IxbeZo.Tests
             Assert.Equal(0, NewConfig().SaveConfig(strPath));
 
             FileScriptParser cfg = new FileScriptParser();
-            Assert.Equal(0, cfg.LoadConfig(strPath, "FT8133"));
+            Assert.Equal(0, cfg.LoadConfig(strPath, SW_NAME));
             Assert.Equal(0.0000952f, cfg.m_fRS);
             Assert.Equal(1.7f, cfg.m_fDqKp);
             Assert.Equal(0.1, cfg.m_dStaticSpeed);
@@ -48,12 +49,12 @@ namespace IxbeZo.Tests
         {
             string strPath = Path.Combine(m_strDir, "b.pfd");
             if (strCase == "other program")
-                new FileScriptParser { m_strSwName = "FT9999", m_fRS = 2 }.SaveConfig(strPath);
+                new FileScriptParser { m_strSwName = "OtherSw", m_fRS = 2 }.SaveConfig(strPath);
             else if (strCase == "not xml")
                 File.WriteAllText(strPath, "[Motor]\nRS=0.5\n");
 
             FileScriptParser cfg = NewConfig();
-            Assert.Equal(3, cfg.LoadConfig(strPath, "FT8133"));
+            Assert.Equal(3, cfg.LoadConfig(strPath, SW_NAME));
             Assert.Equal(0.0000952f, cfg.m_fRS);
         }
 
