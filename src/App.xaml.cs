@@ -175,6 +175,9 @@ namespace IxbeZo
                          || result == MessageBoxResult.Yes)
                         break;
                 }
+                SetEvent(CreateEvent(IntPtr.Zero, false, false, "FT8133Debugger"));
+                Environment.Exit(0);
+                System.Windows.Application.Current.Shutdown();
             }
 
         }

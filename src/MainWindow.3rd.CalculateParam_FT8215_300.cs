@@ -1051,6 +1051,10 @@ namespace IxbeZo
             // first. Example: 50 gives 2048, which becomes 0x8000, so the bytes are 0x80 and 0x00.
             float fDivide = (float)4096 / 100;
             ushort byTargetSpdCoefValue = (ushort)(fDivide * fSpdCtr);
+            if (byTargetSpdCoefValue > 4095)
+            {
+                byTargetSpdCoefValue = 4095;
+            }
             byTargetSpdCoefValue = (ushort)(byTargetSpdCoefValue << 4);
             m_byEfuseArr[byBaseIndex + 52] = (byte)((byTargetSpdCoefValue >> 8) & 0xff);
             m_byEfuseArr[byBaseIndex + 53] = (byte)(byTargetSpdCoefValue & 0xff);
