@@ -135,6 +135,10 @@ namespace IxbeZo
             mw.textBox_MfpEk3.Text = paramCfg.m_sHallLAMfpCfg.fMfpEk3.ToString();
             CheckRadioByIdx(paramCfg.m_sHallLAMfpCfg.byMfpEn, mw.radioBtn_MfpDis, mw.radioBtn_MfpEn);
 
+            //Start
+            mw.textBox_StartCurrent.Text = paramCfg.m_sStartCfg.fStartCurrent.ToString();
+            mw.textBox_StartDuty30.Text = paramCfg.m_sStartCfg.byStartDuty.ToString();
+
             //Hall
             CheckRadioByIdx(paramCfg.m_sHallParamCfg.byHallComMd, mw.radioBtn_HallComMd0, mw.radioBtn_HallComMd1, mw.radioBtn_HallComMd2, mw.radioBtn_HallComMd3);
             CheckRadioByIdx(paramCfg.m_sHallParamCfg.byHallPllEn, mw.radioBtn_HallPllDis, mw.radioBtn_HallPllEn);

@@ -340,6 +340,8 @@ namespace IxbeZo
             m_sMotorParamCfg.m_sStartCfg.fFocEfreqMinx = float.Parse(textBlock_EFreQMin.Text);
             m_sMotorParamCfg.m_sStartCfg.byCloSpeed = GetRadioCheckedIdx(radioButton_CloSpeed_1x, radioButton_CloSpeed_2x, radioButton_CloSpeed_4x, radioButton_CloSpeed_0x);
             m_sMotorParamCfg.m_sStartCfg.byFocEfreqHold = GetRadioCheckedIdx(radioButton_EFreQHold_1x, radioButton_EFreQHold_2x, radioButton_EFreQHold_4x, radioButton_EFreQHold_8x);
+            m_sMotorParamCfg.m_sStartCfg.fStartCurrent = float.Parse(textBox_StartCurrent.Text);
+            m_sMotorParamCfg.m_sStartCfg.byStartDuty = byte.Parse(textBox_StartDuty30.Text);
 
             //runcfg
             m_sMotorParamCfg.m_sRunCfg.byStaIncTime = GetRadioCheckedIdx(radioButton_StaIncTime_1s, radioButton_StaIncTime_2s, radioButton_StaIncTime_4s, radioButton_StaIncTime_6s);
@@ -387,6 +389,15 @@ namespace IxbeZo
             m_sMotorParamCfg.m_sUserStatusInfoCfg.byDbgMd = GetRadioCheckedIdx(radioBtn_dbgmd0, radioBtn_dbgmd1, radioBtn_dbgmd2, radioBtn_dbgmd3);
             m_sMotorParamCfg.m_sUserStatusInfoCfg.byMotorDir = GetRadioCheckedIdx(radioBtn_MotorDirDis, radioBtn_MotorDirEn);
             m_sMotorParamCfg.m_sUserStatusInfoCfg.byPwmEn = GetRadioCheckedIdx(radioBtn_PwmDis, radioBtn_PwmEn);
+            m_sMotorParamCfg.m_sUserStatusInfoCfg.bySlaveId = Convert.ToByte(textBox_SlvID.Text, 16);
+            m_sMotorParamCfg.m_sUserStatusInfoCfg.UID1 = Convert.ToByte(textBox_UID1.Text, 16);
+
+            //onofftest
+            m_sMotorParamCfg.m_sOnOffTestCfg.byStartDuty = Convert.ToByte(textBox_StartDuty.Text, 10);
+            m_sMotorParamCfg.m_sOnOffTestCfg.byStopDuty = Convert.ToByte(textBox_StopDuty.Text, 10);
+            m_sMotorParamCfg.m_sOnOffTestCfg.byStartDuration = Convert.ToByte(textBox_StartDurationTime.Text, 10);
+            m_sMotorParamCfg.m_sOnOffTestCfg.byStopDuration = Convert.ToByte(textBox_StopDurationTime.Text, 10);
+            m_sMotorParamCfg.m_sOnOffTestCfg.wTotalSetCnt = Convert.ToUInt16(textBox_TotalOnOffCnt.Text, 10);
 
             //hall, shown by m_clsDlgItemSet45
             m_sMotorParamCfg.m_sHallParamCfg.byHallComMd = GetRadioCheckedIdx(radioBtn_HallComMd0, radioBtn_HallComMd1, radioBtn_HallComMd2, radioBtn_HallComMd3);
