@@ -207,10 +207,10 @@ namespace IxbeZo
             // Bits 7..1 hold the slave ID and bit 0 the UVLO disable flag. For example slave 0x36
             // with UVLO 1 gives (0x6C + 1) = 0x6D. The byte cast drops bit 7 of the ID, so only
             // IDs up to 0x7F survive.
-            sActionArgInput.adwRegVal[1] = (byte)((bySlaveId << 1) + (byUVLO & 0x1));
-            sActionArgInput.adwRegAdd[1] = 0x88;
+            sActionArgInput.adwRegVal[0] = (byte)((bySlaveId << 1) + (byUVLO & 0x1));
+            sActionArgInput.adwRegAdd[0] = 0x88;
             // Slot 38 mirrors register 0x88. The read button and ShowChipIDInfo use the same slot.
-            m_byREfuseArr[38] = (byte)sActionArgInput.adwRegVal[1];
+            m_byREfuseArr[38] = (byte)sActionArgInput.adwRegVal[0];
             byte bySelect = 0x01;
             i32RspVal = DllDebuggerAPI.DLL_GPLB32CmdPassThrough(bySelect, ref sActionArgInput);
 
@@ -574,6 +574,7 @@ namespace IxbeZo
                 bResVal = DllDebuggerAPI.DLL_GPLB32SetOptType(byVal, bySel);
                 if (!bResVal)
                 {
+                    RestoreReadThread();//resume  Read Thread
                     totalAct = 2;
                     return;
                 }
@@ -588,6 +589,7 @@ namespace IxbeZo
                 //gplb32 return Val is boolean
                 if (0 != totalAct)
                 {
+                    RestoreReadThread();//resume  Read Thread
                     MessageBox.Show("read bflash Fail...");
                     return;
                 }
@@ -596,6 +598,7 @@ namespace IxbeZo
                 // the reply is not 1.
                 if (((byte)sActionArgInput.adwRegVal[0] == 0x80) && ((byte)sActionArgInput.adwRegVal[111] != 0x01))
                 {
+                    RestoreReadThread();//resume  Read Thread
                     MessageBox.Show("Failed to enter I2C!");
                     return;
                 }
@@ -786,7 +789,7 @@ namespace IxbeZo
             for (i32Idx = 0; i32Idx < 3; i32Idx++)
             {
                 retVal = DllDebuggerAPI.DLL_GPLB32DownloaderGetNandID(strUsbSn, byBuffSize, ref sReadVal, 1);
-                retVal = GetCommStatus();
+                retVal |= GetCommStatus();
 
                 if (0 != retVal)
                 {

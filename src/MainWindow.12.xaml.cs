@@ -233,6 +233,7 @@ namespace IxbeZo
                     DateTime dtNow = DateTime.Now;
                     dtFinalTime = dtNow.AddSeconds(m_sMotorParamCfg.m_sOnOffTestCfg.byStopDuration);
                     m_bStartFlag = false;
+                    OnOffTimer.Interval = TimeSpan.FromSeconds(m_sMotorParamCfg.m_sOnOffTestCfg.byStopDuration);
                     {
                         //获取转速
                         
@@ -248,8 +249,9 @@ namespace IxbeZo
                             speed = (double)m_wRunningSpeed / 32767.0f * m_fMotorSpeedBase;
                             speed = System.Math.Round(speed, 2);
 
-                            // Only the time and speed fields are overwritten here; the status
-                            // fields stay as m_OnOffTestRecordS already holds them.
+                            // No verdict was reached in the on phase, so the cycle is a failure.
+                            m_OnOffTestRecordS.strStatus = "FAIL";
+                            m_OnOffTestRecordS.byPassStatus = 0;
                             m_OnOffTestRecordS.dtBeginTime = dtBeginOnTestTime;
                             m_OnOffTestRecordS.dtEndTime = dtEndTime;
                             m_OnOffTestRecordS.dCurSpeed = speed;

@@ -843,6 +843,7 @@ namespace IxbeZo
                 // Return code 2 means the transfer type could not be set; other nonzero codes come
                 // from the transfer call or the communication status.
                 retv = 2;
+                RestoreReadThread();
                 return retv;
             }
             // At most three passes are made. The loop leaves early as soon as
@@ -873,11 +874,13 @@ namespace IxbeZo
                         retv = ScanI2CAddrDevID();
                         if (retv != 0)
                         {
+                            RestoreReadThread();
                             MessageBox.Show("usb communication fail.", "RR Scan");
                             return retv;
                         }
                         if (m_byCommunicationStatus == 1)
                         {
+                            RestoreReadThread();
                             return retv;
                         }
 
@@ -946,11 +949,13 @@ namespace IxbeZo
             if (ret1 == false)
             {
                 retv = 2;
+                RestoreReadThread();
                 return retv;
             }
             retv = DllDebuggerAPI.DLL_GPLB32CmdPassThrough(0, ref sPreCcfgReg);
             if (retv != 0)
             {
+                RestoreReadThread();
                 return retv;
             }
             dwRegAddress = 0x00;

@@ -87,9 +87,8 @@ namespace IxbeZo
             {
                 for (int i = 0; i < nDeviceCount; ++i)
                 {
-                    // ElementAt(i) needs an m_DevList entry for every index enumerated. A device
-                    // whose entry is not idle is left as it is.
-                    if (m_DevList.Count > 0)
+                    // A device whose m_DevList entry is not idle is left as it is.
+                    if (m_DevList.Count > i)
                     {
                         CDevListItemData it = m_DevList.ElementAt(i);
 
@@ -111,14 +110,14 @@ namespace IxbeZo
                         sDeviceSN.Append("fail");
                     }
                     pItem.DevWorkState = CDevListItemData.WORKER_STATE.WS_READY;
+                    //update dev port info update
+                    DllDebuggerAPI.S_DevMapInfo pMapInfo = new DllDebuggerAPI.S_DevMapInfo();
+                    if (!DllDebuggerAPI.DLL_GPDwnLibGetUSBPortInfoByIdx(i, ref pMapInfo)) return false;
                     // arrDeviceSN, m_DevList and arrPortMapInfo each gain one entry per device.
                     // Removal relies on them sharing indices.
                     arrDeviceSN.Add(sDeviceSN.ToString());
                     pItem.m_strDevSN = sDeviceSN.ToString();
                     m_DevList.Add(pItem);
-                    //update dev port info update
-                    DllDebuggerAPI.S_DevMapInfo pMapInfo = new DllDebuggerAPI.S_DevMapInfo();
-                    if (!DllDebuggerAPI.DLL_GPDwnLibGetUSBPortInfoByIdx(i, ref pMapInfo)) return false;
                     arrPortMapInfo.Add(pMapInfo);
                     string szDevSN = new string(pMapInfo.tszDevSN);
                     // Selects the adapter by serial and loads the config before the UI switches to
@@ -629,6 +628,7 @@ namespace IxbeZo
                                         devicenumber = ScanI2CAddrDevID();
                                         if (devicenumber != 0)
                                         {
+                                            RestoreReadThread();
                                             MessageBox.Show("usb communication fail.", "CF Scan");
                                             devicenumber = 1;
                                             break;
@@ -637,6 +637,7 @@ namespace IxbeZo
                                         {
                                             if (m_byCommunicationStatus == 1)
                                             {
+                                                RestoreReadThread();
                                                 devicenumber = 1;
                                                 break;
                                             }
@@ -667,8 +668,7 @@ namespace IxbeZo
                         // gives 300. Bytes 4 and 5 are the running speed.
                         m_byMotorStatus = pStatusMoni.byStatusBuf[0];
                         m_byFaultStatus = pStatusMoni.byStatusBuf[1];
-                        m_wRunningSpeed = pStatusMoni.byStatusBuf[4];
-                        m_wRunningSpeed = (UInt16)((m_wRunningSpeed << 8) | pStatusMoni.byStatusBuf[5]);
+                        m_wRunningSpeed = (UInt16)((pStatusMoni.byStatusBuf[4] << 8) | pStatusMoni.byStatusBuf[5]);
                         // Omega is shown from the same running speed word, not from a field of its
                         // own.
                         m_wOmega = m_wRunningSpeed;
@@ -745,7 +745,8 @@ namespace IxbeZo
                     }
                     catch (Exception err)
                     {
-
+                        devicenumber = 1;
+                        break;
                     }
 
 

@@ -555,7 +555,7 @@ namespace IxbeZo
                 byte bySpdCtrMode = m_sMotorParamCfg.m_sOhterCfg.bySpdCtrlMd;
 
                 // Except in speed-control mode 2, register 0x04 is read and written back with bit
-                // 0 cleared. Example: 0x05 becomes 0x04. A failed write stops the whole operation
+                // 0 cleared. Example: 0x05 becomes 0x04. A failed read or write stops the operation
                 // with 2.
                 if (bySpdCtrMode != 2)
                 {
@@ -573,6 +573,11 @@ namespace IxbeZo
 
 
                     nRet = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0, ref sPreCcfgReg);
+                    if (nRet != 0)
+                    {
+                        MessageBox.Show("clear override fail..");
+                        return 2;
+                    }
                     byOldolverOff = (byte)sPreCcfgReg.adwRegVal[0];
                     sPreCcfgReg.adwRegVal[0] = byOldolverOff & 0xFEu;
 

@@ -385,6 +385,7 @@ namespace IxbeZo
             if (!bRet)
             {
                 iErrorCode = 2;//set bin file error;
+                RestoreReadThread();
                 return;
             }
             //read bflash
@@ -400,6 +401,7 @@ namespace IxbeZo
             iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)0, ref sPreReg);
             if (iErrorCode != 0)
             {
+                RestoreReadThread();
                 MessageBox.Show("read bflash Fail...");
                 return;
             }
@@ -455,6 +457,7 @@ namespace IxbeZo
             iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)1, ref sPreReg);
             if (iErrorCode != 0)
             {
+                RestoreReadThread();
                 MessageBox.Show("chip erase flash Fail...");
                 return;
             }
@@ -504,6 +507,7 @@ namespace IxbeZo
             iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)1, ref sPreReg);
             if (iErrorCode != 0)
             {
+                RestoreReadThread();
                 MessageBox.Show("write bkflash Fail...");
                 return;
             }
@@ -546,6 +550,7 @@ namespace IxbeZo
             iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)1, ref sPreReg);
             if (iErrorCode != 0)
             {
+                RestoreReadThread();
                 MessageBox.Show("write cflash1 Fail...");
                 return;
             }
@@ -571,6 +576,7 @@ namespace IxbeZo
             iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)1, ref sPreReg);
             if (iErrorCode != 0)
             {
+                RestoreReadThread();
                 MessageBox.Show("write cflash1 Fail...");
                 return;
             }
@@ -617,6 +623,7 @@ namespace IxbeZo
             iErrorCode = HandleVerifyFlow();
             if (iErrorCode != 0)
             {
+                RestoreReadThread();
                 MessageBox.Show("read efuse fail");
                 return;
             }

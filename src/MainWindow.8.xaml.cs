@@ -926,9 +926,8 @@ namespace IxbeZo
             {
                 try
                 {
-                    // OpenOrCreate does not truncate. Writing 1024 bytes over a longer existing
-                    // file leaves the file's tail in place.
-                    FileStream fs = new FileStream(strSave, FileMode.OpenOrCreate);
+                    // Create truncates an existing file, so no tail of a longer one is left.
+                    using FileStream fs = new FileStream(strSave, FileMode.Create);
                     BinaryWriter bw = new BinaryWriter(fs);
                     if (pbyDataBuf == null)
                     {
@@ -951,7 +950,7 @@ namespace IxbeZo
             {
                 try
                 {
-                    FileStream fs = new FileStream(strSave, FileMode.Open);
+                    using FileStream fs = new FileStream(strSave, FileMode.Open);
                     BinaryReader br = new BinaryReader(fs);
                     byte[] buffer;
                     // Only a file of exactly 1024 bytes is accepted; any other length returns 2

@@ -30,25 +30,31 @@ namespace IxbeZo
         {
             int iRet = 0;
 
-            iRet = InitParamBeforeDebug();
+            try
+            {
+                iRet = InitParamBeforeDebug();
 
-            string strSlvID = this.textBox_SlvID.Text;
+                string strSlvID = this.textBox_SlvID.Text;
 
-            // Convert.ToByte with base 16 throws on empty or non-hex text and on values above FF.
-            // These parses run before the iRet check, so a bad text throws even when
-            // InitParamBeforeDebug already failed.
-            byte bt = Convert.ToByte(strSlvID, 16);
-            this.m_sMotorParamCfg.m_sUserStatusInfoCfg.bySlaveId = bt;
+                // Convert.ToByte with base 16 throws on empty or non-hex text and on values above
+                // FF; such a text fails the build with 1. These parses run before the iRet check.
+                byte bt = Convert.ToByte(strSlvID, 16);
+                this.m_sMotorParamCfg.m_sUserStatusInfoCfg.bySlaveId = bt;
 
-            byte bySlaveId = this.m_sMotorParamCfg.m_sUserStatusInfoCfg.bySlaveId;
+                byte bySlaveId = this.m_sMotorParamCfg.m_sUserStatusInfoCfg.bySlaveId;
 
-            byte byUvloDis = this.m_sMotorParamCfg.m_sProtectCfg.byUvloDis;
+                byte byUvloDis = this.m_sMotorParamCfg.m_sProtectCfg.byUvloDis;
 
-            string strUID1 = this.textBox_UID1.Text;
+                string strUID1 = this.textBox_UID1.Text;
 
-            bt = Convert.ToByte(strUID1, 16);
+                bt = Convert.ToByte(strUID1, 16);
 
-            this.m_sMotorParamCfg.m_sUserStatusInfoCfg.UID1 = bt;
+                this.m_sMotorParamCfg.m_sUserStatusInfoCfg.UID1 = bt;
+            }
+            catch (Exception)
+            {
+                return 1;
+            }
 
             int i32BufLen = 0;
             int iRetCode = 0;
@@ -832,7 +838,7 @@ namespace IxbeZo
                 MessageBox.Show("load dll failed.");
             }
 
-            return true;
+            return false;
         }
 
         private void win_SourceInitialized(object sender, EventArgs e)
