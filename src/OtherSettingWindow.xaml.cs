@@ -183,8 +183,10 @@ namespace IxbeZo
         {
             mainWindow.textBox_MfpEk3.Text = textBox_MfpEk3.Text;
             // The coefficient is parsed with the current culture's number format and stored in the
-            // motor configuration.
-            mainWindow.m_sMotorParamCfg.m_sHallLAMfpCfg.fMfpEk3 = float.Parse(textBox_MfpEk3.Text);
+            // motor configuration; text that does not parse leaves the stored value.
+            float fMfpEk3;
+            if (float.TryParse(textBox_MfpEk3.Text, out fMfpEk3))
+                mainWindow.m_sMotorParamCfg.m_sHallLAMfpCfg.fMfpEk3 = fMfpEk3;
             // Cancelling the close and hiding the window keeps this instance, its bindings and its
             // event subscriptions on the main window alive, so reopening it shows the same state.
             e.Cancel = true;

@@ -99,11 +99,13 @@ namespace IxbeZo
             // 2019.10.07 Hall Mode Lock PLL EN
             switch (strHallMd)
             {
-                // "Disable" and "3 hall 120" leave the PLL radios as they are. The other modes
-                // force the PLL on and lock both radios.
+                // "Disable" and "3 hall 120" unlock the PLL radios again unless a hall reverse
+                // keeps them locked. The other modes force the PLL on and lock both radios.
                 case "Disable":
-                    break;
                 case "3 hall 120":
+                    if (radioBtn_Hall0RevEn.IsChecked == false && radioBtn_Hall1RevEn.IsChecked == false
+                        && radioBtn_Hall2RevEn.IsChecked == false)
+                        EnableAbnDis(true);
                     break;
                 case "1 hall":
                     // "1 hall" is the only mode that also refreshes and locks the lock minimum
@@ -223,6 +225,7 @@ namespace IxbeZo
 
                 EnableStaSin(true);
 
+                textBox_EBw.IsEnabled = true;
                 textBox_AtoBw.IsEnabled = true;
 
                 slider_SampleTime.IsEnabled = true;
@@ -478,15 +481,14 @@ namespace IxbeZo
 
             if (tempIsAccept != 0)
             {
-                // The old config value is read for the box before the assignment below overwrites
-                // it.
+                // A rejected entry takes the stored config value when defaults are loaded,
+                // otherwise 0, and the box shows the value that is written below.
                 if (m_byIsLoadDefault == 1)
-                    this.textBox_HaDu.Text = this.m_sMotorParamCfg.m_sHallParamCfg.byHaDu.ToString();
+                    byInValue = this.m_sMotorParamCfg.m_sHallParamCfg.byHaDu;
                 else
-                    this.textBox_HaDu.Text = "0";
+                    byInValue = 0;
+                this.textBox_HaDu.Text = byInValue.ToString();
             }
-            // Always written, also after a rejection. It is 0 when parsing failed, and the typed
-            // number when it only exceeded 31.
             this.m_sMotorParamCfg.m_sHallParamCfg.byHaDu = byInValue;
         }
 
@@ -515,9 +517,10 @@ namespace IxbeZo
             if (tempIsAccept != 0)
             {
                 if (m_byIsLoadDefault == 1)
-                    this.textBox_HaTi.Text = this.m_sMotorParamCfg.m_sHallParamCfg.byHaTi.ToString();
+                    byInValue = this.m_sMotorParamCfg.m_sHallParamCfg.byHaTi;
                 else
-                    this.textBox_HaTi.Text = "0";
+                    byInValue = 0;
+                this.textBox_HaTi.Text = byInValue.ToString();
             }
             this.m_sMotorParamCfg.m_sHallParamCfg.byHaTi = byInValue;
         }
@@ -547,9 +550,10 @@ namespace IxbeZo
             if (tempIsAccept != 0)
             {
                 if (m_byIsLoadDefault == 1)
-                    this.textBox_HallAlignSpeed.Text = this.m_sMotorParamCfg.m_sHallParamCfg.byHallAlignSpeed.ToString();
+                    byInValue = this.m_sMotorParamCfg.m_sHallParamCfg.byHallAlignSpeed;
                 else
-                    this.textBox_HallAlignSpeed.Text = "0";
+                    byInValue = 0;
+                this.textBox_HallAlignSpeed.Text = byInValue.ToString();
             }
             this.m_sMotorParamCfg.m_sHallParamCfg.byHallAlignSpeed = byInValue;
         }
@@ -601,14 +605,17 @@ namespace IxbeZo
             if (tempIsAccept != 0)
             {
                 // On rejection the box shows the stored config value when defaults are loaded,
-                // otherwise "0". The value is read here, before the assignment below replaces it.
+                // otherwise "0".
                 if (this.m_byIsLoadDefault == 1)
-                    this.textBox_OcpDa.Text = this.m_sMotorParamCfg.m_sOtherParamS5Cfg.byOcpDa.ToString();
+                {
+                    OCL_DA = this.m_sMotorParamCfg.m_sOtherParamS5Cfg.byOcpDa;
+                    this.textBox_OcpDa.Text = OCL_DA.ToString();
+                }
                 else
                     this.textBox_OcpDa.Text = "0";
             }
 
-            // byOcpDa always receives OCL_DA, which is 0 after a parse failure.
+            // byOcpDa always receives OCL_DA, which after a rejection is what the box now shows.
             this.m_sMotorParamCfg.m_sOtherParamS5Cfg.byOcpDa = OCL_DA;
 
             // The voltage label is refreshed after every check, rejected input included.
@@ -683,8 +690,10 @@ namespace IxbeZo
                     this.textBox_SpdBlk0.Text = "0";
             }
 
-            // Written even after a rejection, as 0 when parsing failed.
-            this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk0 = BYTE_RIL;
+            // A rejection that put the stored value back in the box leaves it; otherwise the box's
+            // value is written, 0 when parsing failed.
+            if (tempIsAccept == 0 || m_byIsLoadDefault != 1)
+                this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk0 = BYTE_RIL;
 
             ShowSpdBlk0Speed();
         }
@@ -760,7 +769,8 @@ namespace IxbeZo
                     this.textBox_SpdBlk1.Text = "0";
             }
 
-            this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk1 = BYTE_RIL;
+            if (tempIsAccept == 0 || m_byIsLoadDefault != 1)
+                this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk1 = BYTE_RIL;
 
             ShowSpdBlk1Speed();
         }
@@ -832,7 +842,8 @@ namespace IxbeZo
                     this.textBox_SpdBlk2.Text = "0";
             }
 
-            this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk2 = BYTE_RIL;
+            if (tempIsAccept == 0 || m_byIsLoadDefault != 1)
+                this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk2 = BYTE_RIL;
 
             ShowSpdBlk2Speed();
         }

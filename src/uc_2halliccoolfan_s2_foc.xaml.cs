@@ -282,14 +282,17 @@ namespace IxbeZo
                 // When defaults are loaded, rejected input reverts to the stored config value.
                 // Otherwise it reverts to "0".
                 if (mainWindow.m_byIsLoadDefault == 1)
-                    textBox_OcpDa.Text = mainWindow.m_sMotorParamCfg.m_sOtherParamS5Cfg.byOcpDa.ToString();
+                {
+                    val = mainWindow.m_sMotorParamCfg.m_sOtherParamS5Cfg.byOcpDa;
+                    textBox_OcpDa.Text = val.ToString();
+                }
                 else
                     textBox_OcpDa.Text = "0";
             }
-            // On rejected input, val is still 0 at this point.
+            // On rejected input, val now equals what the box shows.
             mainWindow.m_sMotorParamCfg.m_sOtherParamS5Cfg.byOcpDa = val;
             //do show voltage text action 
-            this.ShowOcpDaVoltage(text);
+            this.ShowOcpDaVoltage(textBox_OcpDa.Text);
             
           
         }
