@@ -266,10 +266,10 @@ namespace IxbeZo
 
                     pointCount = iArrayCnt + 1;  //point count adding
                 }
-                drawingElement_new.wStopVLow = VRange;
-                drawingElement_new.wStopVRange = Vlow;
+                drawingElement_new.wStopVLow = Vlow;
+                drawingElement_new.wStopVRange = VRange;
                 drawingElement_new.wStopVLowVRange = Vlow_Vrange;
-                drawingElement_new.fStopSminDutyHyster = stopVLowVRangeMax;
+                drawingElement_new.fStopSminDutyHyster = stopSminDutyHyster;
                 // Vo mode uses a fixed upper bound of 110. The other modes derive theirs from
                 // fMaxCurrent, fMaxPower or dwMaxSpeed.
                 drawingElement_new.fStopVLowVRangeMax = 110;
@@ -684,10 +684,10 @@ namespace IxbeZo
                         }
                     }
                 }
-                drawingElement_new.wStopVLow = VRange;
-                drawingElement_new.wStopVRange = Vlow;
+                drawingElement_new.wStopVLow = Vlow;
+                drawingElement_new.wStopVRange = VRange;
                 drawingElement_new.wStopVLowVRange = Vlow_Vrange;
-                drawingElement_new.fStopSminDutyHyster = stopVLowVRangeMax;
+                drawingElement_new.fStopSminDutyHyster = stopSminDutyHyster;
                 // The ushort cast truncates the 20 % margin to a whole number before it is added.
                 // fMaxCurrent 2.0 gives 0.4, cut to 0, so the bound is 2.0. fMaxCurrent 12.5 gives
                 // 2.5, cut to 2, so the bound is 14.5.
@@ -1043,10 +1043,10 @@ namespace IxbeZo
                         }
                     }
                 }
-                drawingElement_new.wStopVLow = VRange;
-                drawingElement_new.wStopVRange = Vlow;
+                drawingElement_new.wStopVLow = Vlow;
+                drawingElement_new.wStopVRange = VRange;
                 drawingElement_new.wStopVLowVRange = Vlow_Vrange;
-                drawingElement_new.fStopSminDutyHyster = stopVLowVRangeMax;
+                drawingElement_new.fStopSminDutyHyster = stopSminDutyHyster;
                 // Pc mode adds a fixed 1 above fMaxPower; fMaxPower 50 gives an upper bound of 51.
                 float fStopVLowVRangeMax_adding = 1;
                 drawingElement_new.fStopVLowVRangeMax = fMaxPower + fStopVLowVRangeMax_adding;
@@ -1359,10 +1359,10 @@ namespace IxbeZo
                         }
                     }
                 }
-                drawingElement_new.wStopVLow = VRange;
-                drawingElement_new.wStopVRange = Vlow;
+                drawingElement_new.wStopVLow = Vlow;
+                drawingElement_new.wStopVRange = VRange;
                 drawingElement_new.wStopVLowVRange = Vlow_Vrange;
-                drawingElement_new.fStopSminDutyHyster = stopVLowVRangeMax;
+                drawingElement_new.fStopSminDutyHyster = stopSminDutyHyster;
                 // An eighth of dwMaxSpeed, truncated, is added. dwMaxSpeed 3200 gives 400 and a
                 // bound of 3600; dwMaxSpeed 1001 gives 125 and a bound of 1126.
                 uint fStopVLowVRangeMax_adding_speed = (uint)(dwMaxSpeed * 0.125);

@@ -73,6 +73,10 @@ namespace IxbeZo
                     // In PWM mode, the X scale starts at 55 and spans 378 pixels, so X 55 reads 0%
                     // and X 433 reads 100%.
                     x = (x - 55) / 378 * 100;
+                    if (x < 0)
+                    {
+                        x = 0;
+                    }
                     wDuty = (UInt16)x;
                     if (y < 35)
                     {
@@ -443,6 +447,11 @@ namespace IxbeZo
                 try
                 {
                     fMinCurrent = float.Parse(szMinSpeed);
+                    if ((fMinCurrent > fCurrentMaxBase) || (fMinCurrent < 0))
+                    {
+                        MessageBox.Show("invalid value, please input float data between 0.0 and " + fCurrentMaxBase.ToString());
+                        retv = 1;
+                    }
                 }
                 catch (Exception err)
                 {
@@ -606,6 +615,11 @@ namespace IxbeZo
                 try
                 {
                     fMaxCurrent = float.Parse(szMaxSpeed);
+                    if ((fMaxCurrent > fCurrentMaxBase) || (fMaxCurrent < 0))
+                    {
+                        MessageBox.Show("invalid value, please input float data between 0.0 and " + fCurrentMaxBase.ToString());
+                        retv = 1;
+                    }
                 }
                 catch (Exception err)
                 {

@@ -210,7 +210,7 @@ namespace IxbeZo
             try
             {
                 float fValue = float.Parse(textBox_LPNorhCur.Text);
-                if (fValue > fMaxCurrent)
+                if (fValue < 0 || fValue > fMaxCurrent)
                 {
                     MessageBox.Show("invalid value, please input float data between 0.0 and " + fMaxCurrent.ToString());
                     nErr = 1;
@@ -707,14 +707,13 @@ namespace IxbeZo
                 }
 
                 // Between two vertices, the mouse offset from the segment start is scaled by data
-                // length over screen length and added to the start X. Y is then taken on the data
+                // X span over screen X span and added to the start X. Y is then taken on the data
                 // line through the two points at that X.
                 if (ptMouse.X > ptStart.X && ptMouse.X < ptEnd.X)
                 {
-                    // 按屏幕线段长度与数据线段长度的比例换算
-                    double dScreenLen = Math.Sqrt(Math.Pow(ptEnd.X - ptStart.X, 2) + Math.Pow(ptEnd.Y - ptStart.Y, 2));
-                    double dDataLen = Math.Sqrt(Math.Pow(m_hallLaCurveDataSource[i + 1].X - m_hallLaCurveDataSource[i].X, 2)
-                                              + Math.Pow(m_hallLaCurveDataSource[i + 1].Y - m_hallLaCurveDataSource[i].Y, 2));
+                    // 按屏幕线段与数据线段的水平跨度比例换算
+                    double dScreenLen = ptEnd.X - ptStart.X;
+                    double dDataLen = m_hallLaCurveDataSource[i + 1].X - m_hallLaCurveDataSource[i].X;
                     dX = (ptMouse.X - ptStart.X) / dScreenLen * dDataLen;
                     dX += m_hallLaCurveDataSource[i].X;
                     dY = PointYAtOneLine(m_hallLaCurveDataSource[i], m_hallLaCurveDataSource[i + 1], dX);

@@ -140,10 +140,10 @@ namespace IxbeZo
         {
             /* value = (wSpdBlkWid * 32) * Freq_base / 32768 */
             double dOutSpd = m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlkWid * 32 * (m_sMotorParamCfg.m_sFocParamCfg.wFreqBase) / 32768d;
+            dOutSpd = dOutSpd * 60 / (m_sMotorParamCfg.m_sMotorParamHwCfg.byJiDuiShu/*P_INTER*/);
 
-            // The value is the product above alone, with no factor of 60 and no division by
-            // byJiDuiShu. With wSpdBlkWid = 15 and wFreqBase = 1000, 15 * 32 * 1000 / 32768 =
-            // 14.65, shown as 15 rpm.
+            // As in ShowSpdBlk2Speed, the frequency is turned into rpm. With wSpdBlkWid = 15,
+            // wFreqBase = 1000 and byJiDuiShu = 2, 15 * 32 * 1000 / 32768 = 14.65, shown as 439 rpm.
             Span span_Speed = new Span() { FontSize = 10 };
             Run run_speed = new Run(dOutSpd.ToString("0"));
             run_speed.Foreground = Brushes.Chocolate;

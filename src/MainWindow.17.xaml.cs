@@ -563,9 +563,8 @@ namespace IxbeZo
 
         private void btn_WinMax_Click(object sender, RoutedEventArgs e)
         {
-            // A minimized window is restored to Normal; any other state goes to Maximized, so this
-            // never returns from Maximized to Normal.
-            if (this.WindowState == System.Windows.WindowState.Minimized)
+            // A maximized window is restored to Normal; any other state goes to Maximized.
+            if (this.WindowState == System.Windows.WindowState.Maximized)
             {
                 this.WindowState = System.Windows.WindowState.Normal;
             }

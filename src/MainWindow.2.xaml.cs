@@ -137,13 +137,13 @@ namespace IxbeZo
             itemRoot = new PropertyNodeItem { DisplayName = "Sensor Function", Icon = System.Environment.CurrentDirectory + "\\UIConfigFile\\Images\\png\\d1.png", ArticleId = 0};
             itemChild = new PropertyNodeItem { DisplayName = "HallParamCfg", Icon = TAG_ICON, ArticleId = 0};
             itemRoot.Children.Add(itemChild);
-            itemChild = new PropertyNodeItem { DisplayName = "Motor &amp; Hardware", Icon = TAG_ICON, ArticleId = 0};
+            itemChild = new PropertyNodeItem { DisplayName = "Motor & Hardware", Icon = TAG_ICON, ArticleId = 0};
             itemRoot.Children.Add(itemChild);
-            itemChild = new PropertyNodeItem { DisplayName = "FOC &amp; RSD", Icon = TAG_ICON, ArticleId = 0};
+            itemChild = new PropertyNodeItem { DisplayName = "FOC & RSD", Icon = TAG_ICON, ArticleId = 0};
             itemRoot.Children.Add(itemChild);
-            itemChild = new PropertyNodeItem { DisplayName = "Run &amp; Startup", Icon = TAG_ICON, ArticleId = 0};
+            itemChild = new PropertyNodeItem { DisplayName = "Run & Startup", Icon = TAG_ICON, ArticleId = 0};
             itemRoot.Children.Add(itemChild);
-            itemChild = new PropertyNodeItem { DisplayName = "FG &amp; Protection", Icon = TAG_ICON, ArticleId = 0};
+            itemChild = new PropertyNodeItem { DisplayName = "FG & Protection", Icon = TAG_ICON, ArticleId = 0};
             itemRoot.Children.Add(itemChild);
 
             items.Add(itemRoot);

@@ -876,7 +876,7 @@ namespace IxbeZo
                 {
                     qLimhigh = 4095;
                 }
-                qLimlow = (ushort)((4094) * (float)(dwMinCURR / (double)32767));
+                qLimlow = (ushort)((4095) * (float)(dwMinCURR / (double)32767));
                 if (qLimlow > 2047)
                 {
                     qLimlow = 2047;

@@ -713,7 +713,6 @@ namespace IxbeZo
 
         private void menuAbout_Click(object sender, RoutedEventArgs e)
         {
-            TestCode();
             string strTitle = Title;
             System.Windows.MessageBox.Show(strTitle + "\r\nwww.motor-vendor.example");
         }

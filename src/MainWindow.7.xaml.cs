@@ -129,18 +129,18 @@ namespace IxbeZo
 
             try
             {
-                // Only whole numbers pass here. The restored text comes from the float fRV, which
-                // the VdcAdj buttons set to 12 or 6.5.
-                int number = int.Parse(str);
+                // The restored text comes from the float fRV, which the VdcAdj buttons set to 12
+                // or 6.5.
+                float number = float.Parse(str);
                 if (number < 1 || number > 200)
                 {
-                    MessageBox.Show("invalid value, please input integer data between 1 and 200.");
+                    MessageBox.Show("invalid value, please input float data between 1.0 and 200.0.");
                     iErrExit = 1;
                 }
             }
             catch (Exception)
             {
-                MessageBox.Show("invalid value, please input integer data between 1 and 200.");
+                MessageBox.Show("invalid value, please input float data between 1.0 and 200.0.");
                 iErrExit = 1;
             }
             if (iErrExit != 0)

@@ -147,10 +147,7 @@ namespace IxbeZo
             m_fMotorVoltageBase = 0;
             m_fMotorCurrentBase = 0;
             m_byIsLoadDefault = 0;
-             // TAG_ICON is built from the working directory, while the two icons below use the
-             // application base directory. When the tool is started from another folder, the two
-             // kinds of path point to different places.
-             TAG_ICON = System.Environment.CurrentDirectory+ "\\UIConfigFile\\Images\\png\\1.png";
+             TAG_ICON = System.AppDomain.CurrentDomain.BaseDirectory + "\\UIConfigFile\\Images\\png\\1.png";
             FOLDER_ICON = System.AppDomain.CurrentDomain.BaseDirectory + "\\UIConfigFile\\Images\\Icon\\ft.ico";
             EDITABLE_ICON = System.AppDomain.CurrentDomain.BaseDirectory + "\\UIConfigFile\\Images\\Icon\\favicon.ico";
             //Initialize user control
@@ -267,7 +264,7 @@ namespace IxbeZo
             radioBtn_LossPhaseDis.IsEnabled = false;
             radioBtn_LossPhaseEn.IsEnabled = false;
             m_sMotorParamCfg.m_sProtectCfg.byLossPhaseEn = 0;
-            textBox_LPNorhCur.Text = "0.25";
+            textBox_LPNorhCur.Text = (0.25f).ToString();
             textBox_LPNorhCur.IsEnabled = false;
             // The value is parsed back from the text box so the config and the UI hold the same
             // number. float.Parse follows the current culture's decimal separator.
