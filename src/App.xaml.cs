@@ -191,7 +191,7 @@ namespace IxbeZo
         {
             int returnVal = 0;
             Thread.Sleep(80);
-            if (DllDebuggerAPI2.IsUserAdminPrivilege())
+            if (DllSystemAPI.IsUserAdminPrivilege())
             {
                 App.OutputDebugString("is admin");
                 if (true)
@@ -226,7 +226,7 @@ namespace IxbeZo
 
                         // Quoted so that a path with spaces stays a single argument.
                         filePath = string.Format("\"{0}\"", filePath);
-                        DllDebuggerAPI2.RunasUserW(null, null, filePath, strPara, true, true, false);
+                        DllSystemAPI.RunasUserW(null, null, filePath, strPara, true, true, false);
                     }
                     returnVal = 1;
                 }
@@ -248,7 +248,7 @@ namespace IxbeZo
                 string appPath = System.AppDomain.CurrentDomain.BaseDirectory;
                 StringBuilder chkRet = new StringBuilder(10);
                 StringBuilder returnStr = new StringBuilder(260);
-                DllDebuggerAPI2.GetPrivateProfileString("Basic", "SectionCount", "", chkRet, 10, filePath);
+                DllSystemAPI.GetPrivateProfileString("Basic", "SectionCount", "", chkRet, 10, filePath);
                 int n;
                 // A missing or non-numeric SectionCount parses to 0, so no section is touched.
                 Int32.TryParse(chkRet.ToString(), out n);
@@ -257,10 +257,10 @@ namespace IxbeZo
                     sectionName = "Section" + (l + 1).ToString();
                     // Cleared on each pass so that one section's path never carries into the next.
                     returnStr.Remove(0, returnStr.Length);
-                    DllDebuggerAPI2.GetPrivateProfileString(sectionName, "ExePath", "", returnStr, 260, filePath);
+                    DllSystemAPI.GetPrivateProfileString(sectionName, "ExePath", "", returnStr, 260, filePath);
                     if (String.Compare(returnStr.ToString(), appPath) == 0)
                     {
-                        DllDebuggerAPI2.WritePrivateProfileString(sectionName, "ExePath", "", filePath);
+                        DllSystemAPI.WritePrivateProfileString(sectionName, "ExePath", "", filePath);
                     }
                 }
 

@@ -310,7 +310,7 @@ namespace IxbeZo
         /// <summary>
         /// 3-bit code of a slider_HallLockSel multiplier: the index of the nearest tick.
         /// </summary>
-        public byte GetHallLockSelByIdx(float fHallLockSel)
+        public byte GetHallLockSelIdx(float fHallLockSel)
         {
             byte byIdx = 0;
             for (byte i = 1; i < HALL_LOCK_SEL.Length; i++)

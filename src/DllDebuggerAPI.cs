@@ -73,7 +73,7 @@ namespace IxbeZo
 
         #region Statics
         /// <summary>1 while background status polling is on, 0 while it is paused.</summary>
-        public static int _sTotalStepCnt = 0;
+        public static int _sStatusPollEn = 0;
 
         /// <summary>Device status reports; the program uses none of them.</summary>
         public static void _DeviceStatusCallback(int i32Status)

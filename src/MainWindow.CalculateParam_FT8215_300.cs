@@ -267,7 +267,7 @@ namespace IxbeZo
             byte byHallForMd = m_sMotorParamCfg.m_sHallParamCfg.byHallForMd;
             byte byHallStaMd = m_sMotorParamCfg.m_sHallParamCfg.byHallStaMd;
             byte byHallCorMd = m_sMotorParamCfg.m_sHallParamCfg.byHallCorMd;
-            byte byHallLockSel = m_clsDlgItemSet45.GetHallLockSelByIdx(m_sMotorParamCfg.m_sHallParamCfg.fHallLockSel);
+            byte byHallLockSel = m_clsDlgItemSet45.GetHallLockSelIdx(m_sMotorParamCfg.m_sHallParamCfg.fHallLockSel);
             // Byte 14 is shared. Sensorless mode (byHallSel 0) stores lock max speed bits 5..2 and
             // lock min speed. Hall mode stores Hall settings, and the remaining lock max bits are
             // then dropped from byte 15.

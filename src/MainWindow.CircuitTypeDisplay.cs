@@ -855,13 +855,13 @@ namespace IxbeZo
                 radioBtn_CurveSpdDis.IsChecked = true;
         }
 
-        private void EnableAbnDis(bool isEnabled)
+        private void EnableHallPll(bool isEnabled)
         {
             radioBtn_HallPllDis.IsEnabled = isEnabled;
             radioBtn_HallPllEn.IsEnabled = isEnabled;
         }
 
-        private void CheckedAbnDis(byte value)
+        private void CheckedHallPll(byte value)
         {
             if (value == 1)
                 radioBtn_HallPllEn.IsChecked = true;

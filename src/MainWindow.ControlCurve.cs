@@ -121,7 +121,7 @@ namespace IxbeZo
             f8215_i4y_byte_df = (ushort)(f8215_i4y2_byte_df - f8215_i4y_byte_df);
 
             drawingElement_new.SetCtrlCurveParam(ctlCurveEnable, byPwmX98En, pwmRevEn);
-            drawingElement_new.InitEfuseBuffer(pwmOffDis, controlMode);
+            drawingElement_new.InitPointCount(pwmOffDis, controlMode);
 
             // Vo mode builds its curve from the on-screen duty and speed-ratio values, not from
             // the stored limits. iArrayCnt is advanced before each new point, so after the chain
@@ -272,7 +272,7 @@ namespace IxbeZo
                 drawingElement_new.fStopSminDutyHyster = stopSminDutyHyster;
                 // Vo mode uses a fixed upper bound of 110. The other modes derive theirs from
                 // fMaxCurrent, fMaxPower or dwMaxSpeed.
-                drawingElement_new.fStopVLowVRangeMax = 110;
+                drawingElement_new.fYAxisMax = 110;
                 drawingElement_new.SetPointCount(pointCount);
             }
             else if (1 == controlMode)  //BEMF mode
@@ -691,8 +691,8 @@ namespace IxbeZo
                 // The ushort cast truncates the 20 % margin to a whole number before it is added.
                 // fMaxCurrent 2.0 gives 0.4, cut to 0, so the bound is 2.0. fMaxCurrent 12.5 gives
                 // 2.5, cut to 2, so the bound is 14.5.
-                ushort fStopVLowVRangeMax_adding = (ushort)(fMaxCurrent * 0.2);
-                drawingElement_new.fStopVLowVRangeMax = fMaxCurrent + fStopVLowVRangeMax_adding;
+                ushort wYAxisMargin = (ushort)(fMaxCurrent * 0.2);
+                drawingElement_new.fYAxisMax = fMaxCurrent + wYAxisMargin;
             }
             else if (3 == controlMode)  //Pc mode
             {
@@ -1048,8 +1048,8 @@ namespace IxbeZo
                 drawingElement_new.wStopVLowVRange = Vlow_Vrange;
                 drawingElement_new.fStopSminDutyHyster = stopSminDutyHyster;
                 // Pc mode adds a fixed 1 above fMaxPower; fMaxPower 50 gives an upper bound of 51.
-                float fStopVLowVRangeMax_adding = 1;
-                drawingElement_new.fStopVLowVRangeMax = fMaxPower + fStopVLowVRangeMax_adding;
+                float fYAxisMargin = 1;
+                drawingElement_new.fYAxisMax = fMaxPower + fYAxisMargin;
             }
             else  //Pm mode
             {
@@ -1365,8 +1365,8 @@ namespace IxbeZo
                 drawingElement_new.fStopSminDutyHyster = stopSminDutyHyster;
                 // An eighth of dwMaxSpeed, truncated, is added. dwMaxSpeed 3200 gives 400 and a
                 // bound of 3600; dwMaxSpeed 1001 gives 125 and a bound of 1126.
-                uint fStopVLowVRangeMax_adding_speed = (uint)(dwMaxSpeed * 0.125);
-                drawingElement_new.fStopVLowVRangeMax = dwMaxSpeed + fStopVLowVRangeMax_adding_speed;
+                uint dwYAxisMargin = (uint)(dwMaxSpeed * 0.125);
+                drawingElement_new.fYAxisMax = dwMaxSpeed + dwYAxisMargin;
             }
 
             // Both lists are cleared so they hold only this element's points: duty goes to the X

@@ -521,7 +521,7 @@ namespace IxbeZo
                     return nRet;
                 }
 
-                // While the worker is running, the step count it shares is zeroed and 10 ms pass
+                // While the worker is running, the poll flag it shares is zeroed and 10 ms pass
                 // before the write. It is set back to 1 just before the worker is started further
                 // down.
                 if (bw.IsBusy == false)
@@ -530,7 +530,7 @@ namespace IxbeZo
                 }
                 else
                 {                    
-                    DllDebuggerAPI._sTotalStepCnt = 0; 
+                    DllDebuggerAPI._sStatusPollEn = 0; 
                     Thread.Sleep(10); 
                     nRet = DllDebuggerAPI.DLL_FT8215CmdPassThrough(1, ref sPreCcfgReg);
                  }
@@ -606,9 +606,9 @@ namespace IxbeZo
 
 
                 m_byFaultStatus = 0;
-                // The step count must be 1 before RunWorkerAsync. The worker and timer are started
+                // The poll flag must be 1 before RunWorkerAsync. The worker and timer are started
                 // only if the worker is idle, so a second call never starts another run.
-                DllDebuggerAPI._sTotalStepCnt = 1;
+                DllDebuggerAPI._sStatusPollEn = 1;
                 if (bw.IsBusy == false)
                 {
                     timer.Start();
@@ -628,16 +628,16 @@ namespace IxbeZo
 
                 // 0.5 s fade with auto-reverse repeated forever, so the flag blinks once per
                 // second until the storyboard is replaced.
-                da = new DoubleAnimation(1.0, 0.0, new Duration(TimeSpan.FromSeconds(0.5)));
-                da.Name = "ani";
-                da.AutoReverse = true;
-                da.RepeatBehavior = RepeatBehavior.Forever;
+                daFlagEllipse = new DoubleAnimation(1.0, 0.0, new Duration(TimeSpan.FromSeconds(0.5)));
+                daFlagEllipse.Name = "ani";
+                daFlagEllipse.AutoReverse = true;
+                daFlagEllipse.RepeatBehavior = RepeatBehavior.Forever;
                 myStoryboard = new Storyboard();
 
 
-                myStoryboard.Children.Add(da);
-                Storyboard.SetTargetName(da, flagEllipse.Name);
-                Storyboard.SetTargetProperty(da, new PropertyPath(Ellipse.OpacityProperty));
+                myStoryboard.Children.Add(daFlagEllipse);
+                Storyboard.SetTargetName(daFlagEllipse, flagEllipse.Name);
+                Storyboard.SetTargetProperty(daFlagEllipse, new PropertyPath(Ellipse.OpacityProperty));
                 myStoryboard.Begin(flagEllipse, HandoffBehavior.SnapshotAndReplace, true);
 
                 daStatusLed = new DoubleAnimation(1.0, 0.0, new Duration(TimeSpan.FromSeconds(0.5)));
@@ -656,11 +656,11 @@ namespace IxbeZo
         }
 
         /// <summary>
-        /// Zeroes the shared step count before cancelling, then stops the timer.
+        /// Zeroes the shared poll flag before cancelling, then stops the timer.
         /// </summary>
         private void CancelBackWorker()
         {
-            DllDebuggerAPI._sTotalStepCnt = 0;
+            DllDebuggerAPI._sStatusPollEn = 0;
             bw.CancelAsync();
             timer.Stop();
         }
@@ -678,7 +678,7 @@ namespace IxbeZo
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
-            e.Result = ComputeFibonacci(worker, e);
+            e.Result = PollChipStatus(worker, e);
         }
 
         #endregion
@@ -704,7 +704,7 @@ namespace IxbeZo
 
             
             #region during of off
-            DllDebuggerAPI._sTotalStepCnt = 0;
+            DllDebuggerAPI._sStatusPollEn = 0;
             CancelBackWorker();
             timer.Stop();
 

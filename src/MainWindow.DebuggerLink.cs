@@ -78,7 +78,7 @@ namespace IxbeZo
                 tblStatusRight.Width = 12;
                 tblStatusRight.Height = 12;
                 tblStatusRight.Fill = flagEllipse.Background;
-                da.AutoReverse = false; 
+                daFlagEllipse.AutoReverse = false; 
                 statusBar1.Items.Add(tblStatusRight);
 
                 TextBlock tblStatuMessage = new TextBlock();
@@ -97,7 +97,7 @@ namespace IxbeZo
                 // counts as a fail and sets it to 1.
                 if (0 == (int)e.Result)
                 {
-                    da.AutoReverse = false;
+                    daFlagEllipse.AutoReverse = false;
                     Color color = Color.FromRgb(0, 255, 0);
                     SolidColorBrush solidColorBrush = new SolidColorBrush(color);
                     System.Windows.Media.BrushConverter brushConverter = new System.Windows.Media.BrushConverter();
@@ -151,7 +151,7 @@ namespace IxbeZo
                 // Copies the brush set on flagEllipse above, so this must run after the result
                 // colour is chosen.
                 tblStatusRight.Fill = flagEllipse.Background;
-                da.AutoReverse = false; 
+                daFlagEllipse.AutoReverse = false; 
                 statusBar1.Items.Add(tblStatusRight);
 
               
@@ -186,7 +186,7 @@ namespace IxbeZo
 
 
         ////////////////////0x36高7为是写slave ID时，转化成Hex低7位正好是I2C地址
-        private int WriteChipIDReg()
+        private int WriteSlaveIdReg()
         {
             int i32RspVal = 0;
             DllDebuggerAPI.S_PreReg sActionArgInput = new DllDebuggerAPI.S_PreReg();
@@ -313,7 +313,7 @@ namespace IxbeZo
             }
             return retVal;
         }
-        private int SetVoltage55V(byte byVal)
+        private int SetCommStatusCmd(byte byVal)
         {
             int retVal = 0;
 
@@ -433,7 +433,7 @@ namespace IxbeZo
             else
             {
                 byQueryCnt = 0xff;
-                InitAllBtnDisplay(false);
+                EnableDebugButtons(false);
 
                 bySel = 1;//select debug port 
                 bResVal = DllDebuggerAPI.DLL_GPLB32SetOptType(bySel, byTempVal);
@@ -448,22 +448,22 @@ namespace IxbeZo
         private int SurspendReadThread()
         {
 
-            // A counter value of 1 means background reading is on. m_wMotorFlag records that it
+            // A flag value of 1 means background reading is on. m_wReadThreadSuspended records that it
             // was switched off here. It is never reset in this method, so every later restore sets
-            // the counter back to 1.
-            if (DllDebuggerAPI._sTotalStepCnt == 1)
+            // the flag back to 1.
+            if (DllDebuggerAPI._sStatusPollEn == 1)
             {
-                DllDebuggerAPI._sTotalStepCnt = 0;
-                m_wMotorFlag = 1;
+                DllDebuggerAPI._sStatusPollEn = 0;
+                m_wReadThreadSuspended = 1;
                 Thread.Sleep(20);
             }
             return 0;
         }
         private int RestoreReadThread()
         {
-            // Sets the counter back only if a suspend has happened at least once.
-            if (m_wMotorFlag != 0)
-                DllDebuggerAPI._sTotalStepCnt = 1;
+            // Sets the flag back only if a suspend has happened at least once.
+            if (m_wReadThreadSuspended != 0)
+                DllDebuggerAPI._sStatusPollEn = 1;
             return 0;
         }
 
@@ -613,7 +613,7 @@ namespace IxbeZo
                 byTest = (byte)(byTest & 0x0E);
                 m_byREfuseArr[38] = byTest;
                 ShowChipIDInfo(m_byREfuseArr[38], m_byREfuseArr[39]);
-                InitAllBtnDisplay(m_bFindDev);
+                EnableDebugButtons(m_bFindDev);
                 RestoreReadThread();//resume  Read Thread
                 // The speed control mode is forced to 2 only for the stop call and restored
                 // afterwards, so the user's setting is kept. StopMotorFlow stops the motor only in
@@ -632,7 +632,7 @@ namespace IxbeZo
         /// </summary>
         /// <param name="bParamEn"></param>
         /// <returns></returns>
-        private int InitAllBtnDisplay(bool bParamEn)
+        private int EnableDebugButtons(bool bParamEn)
         {
             bool bRetVal = bParamEn;
             btnDebug.IsEnabled = bRetVal;
@@ -746,7 +746,7 @@ namespace IxbeZo
                 RestoreReadThread();
 
 
-                // This wait ends only when m_wRunningSpeed becomes 0. The read counter is restored
+                // This wait ends only when m_wRunningSpeed becomes 0. The read flag is restored
                 // just above so that reading carries on while the motor slows down.
                 while (m_wRunningSpeed != 0)
                 {
@@ -760,7 +760,7 @@ namespace IxbeZo
                     }
 
                 }
-                // The method returns with the read counter cleared whenever the motor was running.
+                // The method returns with the read flag cleared whenever the motor was running.
                 // The second suspend does nothing when the loop already cleared it.
                 Thread.Sleep(50);
                 SurspendReadThread();

@@ -430,8 +430,8 @@ namespace IxbeZo
                             this.statusBar1.Items.Refresh();
                             // This is skipped when the last fault code was 4 or 8. Otherwise the
                             // first stop after a start delay waits 1.5 s and clears that delay,
-                            // and later stops zero _sTotalStepCnt. A zero count makes
-                            // ComputeFibonacci skip its device reads.
+                            // and later stops zero _sStatusPollEn. A zero flag makes
+                            // PollChipStatus skip its device reads.
                             if ((m_byPreFaultCode != 4) && (m_byPreFaultCode != 8))
                             {
                                 if (m_byStartTimeDelay != 0)
@@ -440,7 +440,7 @@ namespace IxbeZo
                                     // This sleep blocks the tick for 1.5 s.
                                     Thread.Sleep(1500);
                                 }
-                                else DllDebuggerAPI._sTotalStepCnt = 0;
+                                else DllDebuggerAPI._sStatusPollEn = 0;
                                 OutputDebugString("timer_totalCnt=0\r\n");
                             }
                             
@@ -520,16 +520,16 @@ namespace IxbeZo
         }
         #endregion
 
-        #region computeFibonacci
+        #region pollChipStatus
         /// <summary>
         /// DoWork body for bw. It polls the chip until cancelled or until communication fails. It
         /// returns 2 if the operation type cannot be set, -1 on cancel, and otherwise the value of
-        /// devicenumber when the loop breaks (1 on failure).
+        /// i32Ret when the loop breaks (1 on failure).
         /// </summary>
-        private int ComputeFibonacci(object sender, DoWorkEventArgs e)
+        private int PollChipStatus(object sender, DoWorkEventArgs e)
         {
             int n = (int)e.Argument;
-            int devicenumber = 0;
+            int i32Ret = 0;
             byte fResult = 0;
             m_byFaultCnt = 0;
             DllDebuggerAPI.S_ByteArrayDef pStatusMoni = new DllDebuggerAPI.S_ByteArrayDef();
@@ -541,8 +541,8 @@ namespace IxbeZo
             bool lpres = DllDebuggerAPI.DLL_GPLB32SetOptType(byChipType, byOptType);
             if (!lpres)
             {
-                devicenumber = 2;
-                return devicenumber;
+                i32Ret = 2;
+                return i32Ret;
             }
             else
             {
@@ -575,14 +575,14 @@ namespace IxbeZo
                             szDevSN = arrDeviceSN.First();
                         else szDevSN = "Selmerel Device1";
 
-                        // With a step count of 0 no read happens, and the fields below are
+                        // With the flag at 0 no read happens, and the fields below are
                         // refilled from the buffer as last read.
-                        if (DllDebuggerAPI._sTotalStepCnt > 0)
+                        if (DllDebuggerAPI._sStatusPollEn > 0)
                         {
 
                             nSize = 2;
-                            devicenumber = DllDebuggerAPI.DLL_GPLB32DownloaderGetNandID(szDevSN, nSize, ref pStatusMoni, 2);
-                            if (devicenumber == 0)
+                            i32Ret = DllDebuggerAPI.DLL_GPLB32DownloaderGetNandID(szDevSN, nSize, ref pStatusMoni, 2);
+                            if (i32Ret == 0)
                             {
                                 // Combines two bytes high byte first, for example 0x12, 0x34 gives
                                 // 0x1234. This short read shares the buffer that the 44-byte read
@@ -598,39 +598,39 @@ namespace IxbeZo
                             // and a status still at 1 after it ends the loop as a failure.
                             do
                             {
-                                devicenumber = DllDebuggerAPI.DLL_GPLB32DownloaderGetNandID(szDevSN, nSize, ref pStatusMoni, 44);// 44
-                                if (devicenumber != 0)
+                                i32Ret = DllDebuggerAPI.DLL_GPLB32DownloaderGetNandID(szDevSN, nSize, ref pStatusMoni, 44);// 44
+                                if (i32Ret != 0)
                                 {
                                     // The read thread is restored before the blocking message box,
                                     // on every failure path here.
                                     RestoreReadThread();
                                     MessageBox.Show("usb communication fail.", "CF");
-                                    devicenumber = 1;
+                                    i32Ret = 1;
                                     break;
                                 }
                                 m_byCommunicationStatus = 0;
                                 pPreReg.byRegisterNum = 2;
                                 pPreReg.adwRegVal[0] = (UInt32)0;
                                 pPreReg.adwRegVal[1] = (UInt32)1;
-                                devicenumber = GetCommStatusCmd();
-                                if (devicenumber != 0)
+                                i32Ret = GetCommStatusCmd();
+                                if (i32Ret != 0)
                                 {
                                     RestoreReadThread();
                                     OutputDebugString("While--ret!=0--2\r\n");
                                     MessageBox.Show("usb communication fail.", "CF Comm");
-                                    devicenumber = 1;
+                                    i32Ret = 1;
                                     break;
                                 }
                                 if (m_byCommunicationStatus == 1)
                                 {
                                     if (iRetryCnt == 1)
                                     {
-                                        devicenumber = ScanI2CAddrDevID();
-                                        if (devicenumber != 0)
+                                        i32Ret = ScanI2CAddrDevID();
+                                        if (i32Ret != 0)
                                         {
                                             RestoreReadThread();
                                             MessageBox.Show("usb communication fail.", "CF Scan");
-                                            devicenumber = 1;
+                                            i32Ret = 1;
                                             break;
                                         }
                                         else
@@ -638,7 +638,7 @@ namespace IxbeZo
                                             if (m_byCommunicationStatus == 1)
                                             {
                                                 RestoreReadThread();
-                                                devicenumber = 1;
+                                                i32Ret = 1;
                                                 break;
                                             }
                                         }
@@ -650,15 +650,15 @@ namespace IxbeZo
                         }
 
                         // Any nonzero result ends the polling loop with 1 and clears i32Test.
-                        if (devicenumber == 0)
+                        if (i32Ret == 0)
                         {
-                            devicenumber = 0;
+                            i32Ret = 0;
                             i32Test = 1;
                         }
                         else
                         {
                             OutputDebugString("While--ret!=0--3\r\n");
-                            devicenumber = 1;
+                            i32Ret = 1;
                             i32Test = 0;
                             break;
                         }
@@ -719,7 +719,7 @@ namespace IxbeZo
                         if (m_byFaultCnt == 1 && m_wRunningSpeed == 0)
                         {
                             OutputDebugString("While--ret!=0--4\r\n");
-                            devicenumber = 1;
+                            i32Ret = 1;
                         }
                         // While status is 7, polling pauses for 800 ms on codes 4 and 8 and 5 s
                         // otherwise. The code is saved in m_byPreFaultCode for timer_Tick's idle
@@ -727,7 +727,7 @@ namespace IxbeZo
                         if (m_byMotorStatus == 7)
                         {
                             OutputDebugString("While--ms fault\r\n");                   
-                            devicenumber = 0;
+                            i32Ret = 0;
                             if (m_byFaultStatus == 4 || m_byFaultStatus == 8)
                             {
                                 OutputDebugString("While--U/O vol\r\n");
@@ -745,13 +745,13 @@ namespace IxbeZo
                     }
                     catch (Exception err)
                     {
-                        devicenumber = 1;
+                        i32Ret = 1;
                         break;
                     }
 
 
                 }
-                return devicenumber;
+                return i32Ret;
             }
 
         }

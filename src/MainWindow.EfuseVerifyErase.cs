@@ -541,7 +541,7 @@ namespace IxbeZo
             ClearWriteEfuseStatus();   //清除上次操作记录
 
             dtBeginTime = System.DateTime.Now;
-            int nTmp = ChipErase1();
+            int nTmp = ChipErase();
             if (nTmp == 0)  //擦除成功
             {
                 BrushConverter bc = new BrushConverter();
@@ -584,7 +584,7 @@ namespace IxbeZo
         /// Returns 0 on success, 1 when the motor flow cannot be stopped and 2 when the erase
         /// command fails.
         /// </summary>
-        int ChipErase1()
+        int ChipErase()
         {
             bool bRet = false;
             int nRet = 0;
@@ -857,11 +857,11 @@ namespace IxbeZo
             if (bIsChecked != null)
             {
                 bool bTmp = (bool)bIsChecked;
-                InitDownloadHShow(bTmp);
+                EnableWritingControls(bTmp);
             }
         }
 
-        private int InitDownloadHShow(bool bChecked)
+        private int EnableWritingControls(bool bChecked)
         {
             btn_WriteEfuse.IsEnabled = bChecked;
             btn_Erase.IsEnabled = bChecked;

@@ -66,36 +66,36 @@ namespace IxbeZo
 
         public void comboBox_HallMode_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            byte byLockEn = 0;
+            byte byHallMd = 0;
             // A cleared selection raises this event with no value, and nothing is changed then.
             if (comboBox_HallMode.SelectedValue == null) return;
             String strHallMd = comboBox_HallMode.SelectedValue.ToString();
 
             // In sensor modes 1 and 2 the code comes from the item text, and text not listed
-            // leaves byLockEn at 0. Other modes use the item index directly.
+            // leaves byHallMd at 0. Other modes use the item index directly.
             if (m_i16SensorMode == 1 || m_i16SensorMode == 2)
             {
                 switch (strHallMd)
                 {
                     case "Disable":
-                        byLockEn = 0;
+                        byHallMd = 0;
                         break;
                     case "3 hall 120":
-                        byLockEn = 1;
+                        byHallMd = 1;
                         break;
                     case "1 hall":
-                        byLockEn = 2;
+                        byHallMd = 2;
                         break;
                     case "2 hall 120":
-                        byLockEn = 3;
+                        byHallMd = 3;
                         break;
                     case "2 hall 90":
-                        byLockEn = 4;
+                        byHallMd = 4;
                         break;
                 }
             }
             else
-                byLockEn = (byte)comboBox_HallMode.SelectedIndex;
+                byHallMd = (byte)comboBox_HallMode.SelectedIndex;
             // 2019.10.07 Hall Mode Lock PLL EN
             switch (strHallMd)
             {
@@ -105,7 +105,7 @@ namespace IxbeZo
                 case "3 hall 120":
                     if (radioBtn_Hall0RevEn.IsChecked == false && radioBtn_Hall1RevEn.IsChecked == false
                         && radioBtn_Hall2RevEn.IsChecked == false)
-                        EnableAbnDis(true);
+                        EnableHallPll(true);
                     break;
                 case "1 hall":
                     // "1 hall" is the only mode that also refreshes and locks the lock minimum
@@ -131,12 +131,12 @@ namespace IxbeZo
             // Stored hall mode codes: 0 and 1 pass through unchanged, and higher values become
             // 2n-1. So "1 hall" (2) is stored as 3, "2 hall 120" (3) as 5, and "2 hall 90" (4) as
             // 7. Zero stays zero, and the lock-panel check below relies on that.
-            if(byLockEn>1) this.m_sMotorParamCfg.m_sHallParamCfg.byHallMd = (byte)( byLockEn*2 -1);
-            else this.m_sMotorParamCfg.m_sHallParamCfg.byHallMd = byLockEn;
+            if(byHallMd>1) this.m_sMotorParamCfg.m_sHallParamCfg.byHallMd = (byte)( byHallMd*2 -1);
+            else this.m_sMotorParamCfg.m_sHallParamCfg.byHallMd = byHallMd;
             // The lock panels are decided from the stored code, not from the combo text. Only code
             // 0 re-enables them.
-            byLockEn = (byte)this.m_sMotorParamCfg.m_sHallParamCfg.byHallMd;
-            if (byLockEn == 0)
+            byHallMd = (byte)this.m_sMotorParamCfg.m_sHallParamCfg.byHallMd;
+            if (byHallMd == 0)
             {
                 EnableLock0(true);
                 EnableLock1(true);
@@ -459,7 +459,7 @@ namespace IxbeZo
         #region <<< Setup D-Pos Value >>>
         private void textBox_HaDu_LostFocus(object sender, RoutedEventArgs e)
         {
-            int tempIsAccept = 0;
+            int iRejected = 0;
             Byte byInValue = 0;
             String strTemp = this.textBox_HaDu.Text;
 
@@ -470,16 +470,16 @@ namespace IxbeZo
                 if (byInValue > (Int32)31)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 31.");
-                    tempIsAccept = 1;
+                    iRejected = 1;
                 }
             }
             catch
             {
                 MessageBox.Show("invalid value, please input decimal integer between 0 and 31.");
-                tempIsAccept = 1;
+                iRejected = 1;
             }
 
-            if (tempIsAccept != 0)
+            if (iRejected != 0)
             {
                 // A rejected entry takes the stored config value when defaults are loaded,
                 // otherwise 0, and the box shows the value that is written below.
@@ -494,7 +494,7 @@ namespace IxbeZo
 
         private void textBox_HaTi_LostFocus(object sender, RoutedEventArgs e)
         {
-            int tempIsAccept = 0;
+            int iRejected = 0;
             Byte byInValue = 0;
             String strTemp = this.textBox_HaTi.Text;
 
@@ -505,16 +505,16 @@ namespace IxbeZo
                 if (byInValue > (Int32)31)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 31.");
-                    tempIsAccept = 1;
+                    iRejected = 1;
                 }
             }
             catch
             {
                 MessageBox.Show("invalid value, please input decimal integer between 0 and 31.");
-                tempIsAccept = 1;
+                iRejected = 1;
             }
 
-            if (tempIsAccept != 0)
+            if (iRejected != 0)
             {
                 if (m_byIsLoadDefault == 1)
                     byInValue = this.m_sMotorParamCfg.m_sHallParamCfg.byHaTi;
@@ -527,7 +527,7 @@ namespace IxbeZo
 
         private void textBox_HallAlignSpeed_LostFocus(object sender, RoutedEventArgs e)
         {
-            int tempIsAccept = 0;
+            int iRejected = 0;
             Byte byInValue = 0;
             String strTemp = this.textBox_HallAlignSpeed.Text;
 
@@ -538,16 +538,16 @@ namespace IxbeZo
                 if (byInValue > (Int32)31)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 31.");
-                    tempIsAccept = 1;
+                    iRejected = 1;
                 }
             }
             catch
             {
                 MessageBox.Show("invalid value, please input decimal integer between 0 and 31.");
-                tempIsAccept = 1;
+                iRejected = 1;
             }
 
-            if (tempIsAccept != 0)
+            if (iRejected != 0)
             {
                 if (m_byIsLoadDefault == 1)
                     byInValue = this.m_sMotorParamCfg.m_sHallParamCfg.byHallAlignSpeed;
@@ -581,7 +581,7 @@ namespace IxbeZo
 
         public void CheckOcpDaInputValid()
         {
-            int tempIsAccept = 0;
+            int iRejected = 0;
             byte OCL_DA = 0;
             String strTemp = this.textBox_OcpDa.Text;
 
@@ -593,16 +593,16 @@ namespace IxbeZo
                 if (OCL_DA > 255)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
-                    tempIsAccept = 1;
+                    iRejected = 1;
                 }
             }
             catch
             {
                 MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
-                tempIsAccept = 1;
+                iRejected = 1;
             }
 
-            if (tempIsAccept != 0)
+            if (iRejected != 0)
             {
                 // On rejection the box shows the stored config value when defaults are loaded,
                 // otherwise "0".
@@ -663,7 +663,7 @@ namespace IxbeZo
         /// </summary>
         private void CheckSpdBlk0InputValid()
         {
-            int tempIsAccept = 0;
+            int iRejected = 0;
             byte BYTE_RIL = 0;
             String strTemp = textBox_SpdBlk0.Text;
 
@@ -673,16 +673,16 @@ namespace IxbeZo
                 if (BYTE_RIL > 255)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
-                    tempIsAccept = 1;
+                    iRejected = 1;
                 }
             }
             catch
             {
                 MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
-                tempIsAccept = 1;
+                iRejected = 1;
             }
 
-            if (tempIsAccept != 0)
+            if (iRejected != 0)
             {
                 if (m_byIsLoadDefault == 1)
                     this.textBox_SpdBlk0.Text = this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk0.ToString();
@@ -692,7 +692,7 @@ namespace IxbeZo
 
             // A rejection that put the stored value back in the box leaves it; otherwise the box's
             // value is written, 0 when parsing failed.
-            if (tempIsAccept == 0 || m_byIsLoadDefault != 1)
+            if (iRejected == 0 || m_byIsLoadDefault != 1)
                 this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk0 = BYTE_RIL;
 
             ShowSpdBlk0Speed();
@@ -742,7 +742,7 @@ namespace IxbeZo
         /// </summary>
         private void CheckSpdBlk1InputValid()
         {
-            int tempIsAccept = 0;
+            int iRejected = 0;
             byte BYTE_RIL = 0;
             String strTemp = textBox_SpdBlk1.Text;
 
@@ -752,16 +752,16 @@ namespace IxbeZo
                 if (BYTE_RIL > 255)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
-                    tempIsAccept = 1;
+                    iRejected = 1;
                 }
             }
             catch
             {
                 MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
-                tempIsAccept = 1;
+                iRejected = 1;
             }
 
-            if (tempIsAccept != 0)
+            if (iRejected != 0)
             {
                 if (m_byIsLoadDefault == 1)
                     this.textBox_SpdBlk1.Text = this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk1.ToString();
@@ -769,7 +769,7 @@ namespace IxbeZo
                     this.textBox_SpdBlk1.Text = "0";
             }
 
-            if (tempIsAccept == 0 || m_byIsLoadDefault != 1)
+            if (iRejected == 0 || m_byIsLoadDefault != 1)
                 this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk1 = BYTE_RIL;
 
             ShowSpdBlk1Speed();
@@ -815,7 +815,7 @@ namespace IxbeZo
         /// </summary>
         private void CheckSpdBlk2InputValid()
         {
-            int tempIsAccept = 0;
+            int iRejected = 0;
             byte BYTE_RIL = 0;
             String strTemp = textBox_SpdBlk2.Text;
 
@@ -825,16 +825,16 @@ namespace IxbeZo
                 if (BYTE_RIL > 255)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
-                    tempIsAccept = 1;
+                    iRejected = 1;
                 }
             }
             catch
             {
                 MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
-                tempIsAccept = 1;
+                iRejected = 1;
             }
 
-            if (tempIsAccept != 0)
+            if (iRejected != 0)
             {
                 if (m_byIsLoadDefault == 1)
                     this.textBox_SpdBlk2.Text = this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk2.ToString();
@@ -842,7 +842,7 @@ namespace IxbeZo
                     this.textBox_SpdBlk2.Text = "0";
             }
 
-            if (tempIsAccept == 0 || m_byIsLoadDefault != 1)
+            if (iRejected == 0 || m_byIsLoadDefault != 1)
                 this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk2 = BYTE_RIL;
 
             ShowSpdBlk2Speed();

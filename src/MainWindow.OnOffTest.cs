@@ -22,7 +22,7 @@ namespace IxbeZo
         /// In the thread, code cannot update UI component, 
         /// otherwise, the thread will overtime error.
         /// </summary>
-        public void DispatcherThread()
+        public void OnOffTestThread()
         {
             while (true)
             {

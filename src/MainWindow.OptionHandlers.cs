@@ -148,7 +148,7 @@ namespace IxbeZo
 
         public void SetHallRevEnValue(byte isEnabled)
         {
-            // Setting IsChecked on each button raises its Checked handler, so the abnormal-disable
+            // Setting IsChecked on each button raises its Checked handler, so the hall PLL
             // lock below follows this value.
             if (isEnabled == 0)
             {
@@ -200,19 +200,19 @@ namespace IxbeZo
 
         public void radioBtn_Hall0RevDis_Checked(object sender, RoutedEventArgs e)
         {
-            // The abnormal-disable option is unlocked only when no other hall reverse is enabled.
+            // The hall PLL option is unlocked only when no other hall reverse is enabled.
             if (radioBtn_Hall1RevEn.IsChecked == false
                 && radioBtn_Hall2RevEn.IsChecked == false)
             {
-                EnableAbnDis(true);
+                EnableHallPll(true);
             }
         }
 
         public void radioBtn_Hall0RevEn_Checked(object sender, RoutedEventArgs e)
         {
-            // Any enabled hall reverse forces the abnormal-disable choice to 1 and locks it.
-            CheckedAbnDis(1);
-            EnableAbnDis(false);
+            // Any enabled hall reverse forces the hall PLL choice to 1 and locks it.
+            CheckedHallPll(1);
+            EnableHallPll(false);
         }
 
         public void radioBtn_Hall1RevDis_Checked(object sender, RoutedEventArgs e)
@@ -220,14 +220,14 @@ namespace IxbeZo
             if (radioBtn_Hall0RevEn.IsChecked == false
                 && radioBtn_Hall2RevEn.IsChecked == false)
             {
-                EnableAbnDis(true);
+                EnableHallPll(true);
             }
         }
 
         public void radioBtn_Hall1RevEn_Checked(object sender, RoutedEventArgs e)
         {
-            CheckedAbnDis(1);
-            EnableAbnDis(false);
+            CheckedHallPll(1);
+            EnableHallPll(false);
         }
 
         private void radioBtn_Hall2RevDis_Checked(object sender, RoutedEventArgs e)
@@ -235,14 +235,14 @@ namespace IxbeZo
             if (radioBtn_Hall0RevEn.IsChecked == false
                && radioBtn_Hall1RevEn.IsChecked == false)
             {
-                EnableAbnDis(true);
+                EnableHallPll(true);
             }
         }
 
         private void radioBtn_Hall2RevEn_Checked(object sender, RoutedEventArgs e)
         {
-            CheckedAbnDis(1);
-            EnableAbnDis(false);
+            CheckedHallPll(1);
+            EnableHallPll(false);
         }
 
         private void slider_ReverseBrakeSpeed_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)

@@ -109,7 +109,7 @@ namespace IxbeZo
         byte m_byFaultCnt = 0;
         byte m_byCommunicationStatus = 0;
         byte m_bySlaveId = 0;
-        UInt16 m_wMotorFlag = 0;
+        UInt16 m_wReadThreadSuspended = 0;
         byte m_byTabIndex = 0;
         byte m_byPowerSel = 0;
         byte m_byPreRpdAlignSel = 0;
@@ -204,7 +204,7 @@ namespace IxbeZo
           
             OutputDebugString("begin on test..\r\n");
             // The thread is only constructed here and is not started.
-            timeThread = new Thread(new ThreadStart(DispatcherThread));
+            timeThread = new Thread(new ThreadStart(OnOffTestThread));
 
             OffTimer = new System.Windows.Threading.DispatcherTimer();
             OffTimer.Tick += new EventHandler(timer_OffTick);
@@ -338,12 +338,12 @@ namespace IxbeZo
             textBox_TotalCnt.Text = "0";
             textBox_PassedCnt.Text = "0";
             textBox_FailedCnt.Text = "0";
-            // The box is unchecked first, so InitDownloadHShow always starts in the non-writing
+            // The box is unchecked first, so EnableWritingControls always starts in the non-writing
             // layout. The cast cannot see null here because the value was just set. This method
             // always returns true.
             checkBox_EnableWritingMode.IsChecked = false;
 
-            InitDownloadHShow((bool)checkBox_EnableWritingMode.IsChecked);
+            EnableWritingControls((bool)checkBox_EnableWritingMode.IsChecked);
             return true;
         }
         #endregion

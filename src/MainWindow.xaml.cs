@@ -169,7 +169,7 @@ namespace IxbeZo
 
 
         private bool m_isInCommand;
-        private DoubleAnimation da = new DoubleAnimation();
+        private DoubleAnimation daFlagEllipse = new DoubleAnimation();
         private DoubleAnimation daStatusLed = new DoubleAnimation();
         public int i32OptVal;
         public ushort m_wTgtSrcVal;

@@ -29,7 +29,7 @@ namespace IxbeZo
         public ushort wStopVLowVRange;
         public float fStopSminDutyHyster;
         // Y value at the top of the plot area
-        public float fStopVLowVRangeMax;
+        public float fYAxisMax;
 
         private int m_iPointCount;
         private byte m_byCtrlMode;
@@ -51,7 +51,7 @@ namespace IxbeZo
         /// one more when the curve is enabled with it. Runs after SetCtrlCurveParam; Vo mode and
         /// some branches set the count again with SetPointCount.
         /// </summary>
-        public void InitEfuseBuffer(byte byPwmOffDis, byte byCtrlMode)
+        public void InitPointCount(byte byPwmOffDis, byte byCtrlMode)
         {
             m_byCtrlMode = byCtrlMode;
             m_iPointCount = (byCtrlMode == 0 || byPwmOffDis == 1) ? 5 : 6;
@@ -81,7 +81,7 @@ namespace IxbeZo
 
         private double ValueToY(double dValue)
         {
-            return PLOT_BOTTOM - dValue / fStopVLowVRangeMax * (PLOT_BOTTOM - PLOT_TOP);
+            return PLOT_BOTTOM - dValue / fYAxisMax * (PLOT_BOTTOM - PLOT_TOP);
         }
 
         // Puts a thin line on the middle of a pixel so that it stays sharp
@@ -106,7 +106,7 @@ namespace IxbeZo
 
                 FormattedText ftX = CreateText((100 * i / iCols).ToString());
                 dc.DrawText(ftX, new Point(dX - ftX.Width / 2, PLOT_BOTTOM + 2));
-                FormattedText ftY = CreateText((fStopVLowVRangeMax * i / iCols).ToString("0.##"));
+                FormattedText ftY = CreateText((fYAxisMax * i / iCols).ToString("0.##"));
                 dc.DrawText(ftY, new Point(PLOT_LEFT - ftY.Width - 3, dY - ftY.Height / 2));
             }
 
@@ -129,7 +129,7 @@ namespace IxbeZo
                 }
             }
             geometry.Freeze();
-            // Values above fStopVLowVRangeMax are cut at the top of the plot
+            // Values above fYAxisMax are cut at the top of the plot
             dc.PushClip(new RectangleGeometry(new Rect(PLOT_LEFT, PLOT_TOP - 2, PLOT_RIGHT - PLOT_LEFT, PLOT_BOTTOM - PLOT_TOP + 4)));
             dc.DrawGeometry(null, penCurve, geometry);
             dc.Pop();

@@ -10,7 +10,7 @@ namespace IxbeZo
     /// <summary>
     /// Ini file access (kernel32) and the administrator check and relaunch used at start-up.
     /// </summary>
-    public class DllDebuggerAPI2
+    public class DllSystemAPI
     {
         #region Ini file
         [DllImport("kernel32", CharSet = CharSet.Unicode)]
