@@ -435,7 +435,7 @@ namespace IxbeZo
 
             m_sMotorParamCfg.m_sTargetSpdCurve.byXON0 = (Byte)i32Val;
 
-            HandleTxtBlkCurveDisplay(textBlock_XON0, (ushort)i32Val, 25, 32);
+            HandleTxtBlkCurveDisplay(textBlock_XON0, i32Val, 25, 32);
         }
 
         private void slider_XON_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
@@ -444,7 +444,7 @@ namespace IxbeZo
 
             m_sMotorParamCfg.m_sTargetSpdCurve.byX_ON = (Byte)i32Val;
 
-            HandleTxtBlkCurveDisplay(textBlock_XON, (ushort)i32Val, 50, 64);
+            HandleTxtBlkCurveDisplay(textBlock_XON, i32Val, 50, 64);
         }
 
         private void slider_YON_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
@@ -453,7 +453,7 @@ namespace IxbeZo
 
             m_sMotorParamCfg.m_sTargetSpdCurve.byY_ON = (Byte)i32Val;
 
-            HandleTxtBlkCurveDisplay(textBlock_YON, (ushort)i32Val, 100, 127);
+            HandleTxtBlkCurveDisplay(textBlock_YON, i32Val, 100, 127);
         }
 
         private void slider_Y25_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
@@ -461,7 +461,7 @@ namespace IxbeZo
             ushort i32Val = (ushort)slider_Y25.Value;
 
             m_sMotorParamCfg.m_sTargetSpdCurve.byY_25 = (Byte)i32Val;
-            HandleTxtBlkCurveDisplay(textBlock_Y25, (ushort)i32Val, 100, 127);
+            HandleTxtBlkCurveDisplay(textBlock_Y25, i32Val, 100, 127);
         }
 
         private void slider_Y50_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
@@ -470,7 +470,7 @@ namespace IxbeZo
 
             m_sMotorParamCfg.m_sTargetSpdCurve.byY_50 = (Byte)i32Val;
 
-            HandleTxtBlkCurveDisplay(textBlock_Y50, (ushort)i32Val, 100, 127);
+            HandleTxtBlkCurveDisplay(textBlock_Y50, i32Val, 100, 127);
         }
 
         private void slider_Y75_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
@@ -478,7 +478,7 @@ namespace IxbeZo
             ushort i32Val = (ushort)slider_Y75.Value;
 
             m_sMotorParamCfg.m_sTargetSpdCurve.byY_75 = (Byte)i32Val;
-            HandleTxtBlkCurveDisplay(textBlock_Y75, (ushort)i32Val, 100, 127);
+            HandleTxtBlkCurveDisplay(textBlock_Y75, i32Val, 100, 127);
         }
 
         /// <summary>

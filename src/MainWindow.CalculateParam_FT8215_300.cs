@@ -448,13 +448,13 @@ namespace IxbeZo
                     // bits 9..6 and 14..10 go here. L bits 8..6 go here, L bits 14..9 go to byte
                     // 20, and with MFP also L bits 5..3 go to byte 38. A bits 7..0, B bits 5..0
                     // and L bits 2..1 are stored only with MFP, in bytes 27 and 28.
-                    m_byEfuseArr[byBaseIndex + 15] = (byte)((((op1Val >> 8) & 0x07) << 5) + (byPwmOnoffhys << 4) + ((bySampleTime & 0x07) << 1) + ((byte)(byRdsPu)));
+                    m_byEfuseArr[byBaseIndex + 15] = (byte)((((op1Val >> 8) & 0x07) << 5) + (byPwmOnoffhys << 4) + ((bySampleTime & 0x07) << 1) + byRdsPu);
                     m_byEfuseArr[byBaseIndex + 16] = (byte)(((op2Val1 >> 6) & 0x0f) << 4 | ((op1Val >> 11) & 0x0f));
                     m_byEfuseArr[byBaseIndex + 17] = (byte)(((op2Val2x >> 6) & 0x07) << 5 | ((op2Val1 >> 10) & 0x1f));
                 }
                 else
                 {
-                    m_byEfuseArr[byBaseIndex + 15] = (byte)((((op1Val >> 8) & 0x07) << 5) + (byPwmOnoffhys << 4) + ((bySampleTime & 0x07) << 1) + ((byte)(byRdsPu)));
+                    m_byEfuseArr[byBaseIndex + 15] = (byte)((((op1Val >> 8) & 0x07) << 5) + (byPwmOnoffhys << 4) + ((bySampleTime & 0x07) << 1) + byRdsPu);
                     m_byEfuseArr[byBaseIndex + 16] = (byte)(((op2Val1 >> 6) & 0x0f) << 4 | ((op1Val >> 11) & 0x0f));
                     m_byEfuseArr[byBaseIndex + 17] = (byte)(((op2Val2x >> 6) & 0x07) << 5 | ((op2Val1 >> 10) & 0x1f));
                 }
@@ -481,7 +481,7 @@ namespace IxbeZo
             }
             else if (dqKpQ < 0x4000)
             {
-                byDqKpH = (byte)((byte)0x10 + (byte)((dqKpQ >> 10) & 0x0f));
+                byDqKpH = (byte)(0x10 + ((dqKpQ >> 10) & 0x0f));
             }
             else
             {
@@ -504,15 +504,15 @@ namespace IxbeZo
             }
             else if (dqKiQ < 0x0080)
             {
-                byDqKiH = (byte)((byte)0x08 + (byte)((dqKiQ >> 4) & 0x07));
+                byDqKiH = (byte)(0x08 + ((dqKiQ >> 4) & 0x07));
             }
             else if (dqKiQ < 0x0400)
             {
-                byDqKiH = (byte)((byte)0x10 + (byte)((dqKiQ >> 7) & 0x07));
+                byDqKiH = (byte)(0x10 + ((dqKiQ >> 7) & 0x07));
             }
             else if (dqKiQ < 0x2000)
             {
-                byDqKiH = (byte)((byte)0x18 + (byte)((dqKiQ >> 10) & 0x07));
+                byDqKiH = (byte)(0x18 + ((dqKiQ >> 10) & 0x07));
             }
             else
             {
@@ -552,7 +552,7 @@ namespace IxbeZo
             }
             else if (wKpQ < 0x4000)
             {
-                byWKpH = (byte)((byte)0x10 + (byte)((wKpQ >> 10) & 0x0f));
+                byWKpH = (byte)(0x10 + ((wKpQ >> 10) & 0x0f));
             }
             else
             {
@@ -573,15 +573,15 @@ namespace IxbeZo
             }
             else if (wKiQ < 0x0080)
             {
-                wKiH = (byte)((byte)0x08 + (byte)((wKiQ >> 4) & 0x07));
+                wKiH = (byte)(0x08 + ((wKiQ >> 4) & 0x07));
             }
             else if (wKiQ < 0x0400)
             {
-                wKiH = (byte)((byte)0x10 + (byte)((wKiQ >> 7) & 0x07));
+                wKiH = (byte)(0x10 + ((wKiQ >> 7) & 0x07));
             }
             else if (wKiQ < 0x2000)
             {
-                wKiH = (byte)((byte)0x18 + (byte)((wKiQ >> 10) & 0x07));
+                wKiH = (byte)(0x18 + ((wKiQ >> 10) & 0x07));
             }
             else
             {
@@ -610,7 +610,7 @@ namespace IxbeZo
             // = 0x65. Zero is stored as 1, like 1 itself, and 0x8000 or more saturates to 0xFF.
             if (wAtobw < 0x0001)
             {
-                byAtoBw = (byte)(0x01);
+                byAtoBw = 0x01;
             }
             else if (wAtobw < (0x0080 >> 1))
             {
@@ -618,19 +618,19 @@ namespace IxbeZo
             }
             else if (wAtobw < (0x1000 >> 3))
             {
-                byAtoBw = (byte)((byte)0x40 + (byte)((wAtobw >> 3) & 0x3f));
+                byAtoBw = (byte)(0x40 + ((wAtobw >> 3) & 0x3f));
             }
             else if (wAtobw < 0x1000)
             {
-                byAtoBw = (byte)((byte)0x80 + (byte)((wAtobw >> 6) & 0x3f));
+                byAtoBw = (byte)(0x80 + ((wAtobw >> 6) & 0x3f));
             }
             else if (wAtobw < 0x8000)
             {
-                byAtoBw = (byte)((byte)0xc0 + (byte)((wAtobw >> 9) & 0x3f));
+                byAtoBw = (byte)(0xc0 + ((wAtobw >> 9) & 0x3f));
             }
             else
             {
-                byAtoBw = (byte)0xff;
+                byAtoBw = 0xff;
             }
 
             // 2π · bw² · T / wFreqBase, in Q15, with the same 8-bit encoding as above.
@@ -639,7 +639,7 @@ namespace IxbeZo
             byte byMybw = 0;
             if (wMybw < (0x0001 << 0))
             {
-                byMybw = (byte)(0x01);
+                byMybw = 0x01;
             }
             else if (wMybw < (0x0080 >> 1))
             {
@@ -647,19 +647,19 @@ namespace IxbeZo
             }
             else if (wMybw < (0x1000 >> 3))
             {
-                byMybw = (byte)((byte)0x40 + (byte)((wMybw >> 3) & 0x3f));
+                byMybw = (byte)(0x40 + ((wMybw >> 3) & 0x3f));
             }
             else if (wMybw < 0x1000)
             {
-                byMybw = (byte)((byte)0x80 + (byte)((wMybw >> 6) & 0x3f));
+                byMybw = (byte)(0x80 + ((wMybw >> 6) & 0x3f));
             }
             else if (wMybw < 0x8000)
             {
-                byMybw = (byte)((byte)0xc0 + (byte)((wMybw >> 9) & 0x3f));
+                byMybw = (byte)(0xc0 + ((wMybw >> 9) & 0x3f));
             }
             else
             {
-                byMybw = (byte)0xff;
+                byMybw = 0xff;
             }
 
             m_byEfuseArr[byBaseIndex + 23] = byAtoBw;
@@ -682,7 +682,7 @@ namespace IxbeZo
             byte byLocMaxQ15Gain = 0;
             if (op4Val1 < 0x0001)
             {
-                byLocMinQ15Gain = (byte)(0x01);
+                byLocMinQ15Gain = 0x01;
             }
             else if (op4Val1 < (0x0080 >> 1))
             {
@@ -690,24 +690,24 @@ namespace IxbeZo
             }
             else if (op4Val1 < (0x1000 >> 3))
             {
-                byLocMinQ15Gain = (byte)((byte)0x40 + (byte)((op4Val1 >> 3) & 0x3f));
+                byLocMinQ15Gain = (byte)(0x40 + ((op4Val1 >> 3) & 0x3f));
             }
             else if (op4Val1 < 0x1000)
             {
-                byLocMinQ15Gain = (byte)((byte)0x80 + (byte)((op4Val1 >> 6) & 0x3f));
+                byLocMinQ15Gain = (byte)(0x80 + ((op4Val1 >> 6) & 0x3f));
             }
             else if (op4Val1 < 0x8000)
             {
-                byLocMinQ15Gain = (byte)((byte)0xc0 + (byte)((op4Val1 >> 9) & 0x3f));
+                byLocMinQ15Gain = (byte)(0xc0 + ((op4Val1 >> 9) & 0x3f));
             }
             else
             {
-                byLocMinQ15Gain = (byte)0xff;
+                byLocMinQ15Gain = 0xff;
             }
 
             if (op5Val1 < 0x0001)
             {
-                byLocMaxQ15Gain = (byte)(0x01);
+                byLocMaxQ15Gain = 0x01;
             }
             else if (op5Val1 < (0x0080 >> 1))
             {
@@ -715,19 +715,19 @@ namespace IxbeZo
             }
             else if (op5Val1 < (0x1000 >> 3))
             {
-                byLocMaxQ15Gain = (byte)((byte)0x40 + (byte)((op5Val1 >> 3) & 0x3f));
+                byLocMaxQ15Gain = (byte)(0x40 + ((op5Val1 >> 3) & 0x3f));
             }
             else if (op5Val1 < 0x1000)
             {
-                byLocMaxQ15Gain = (byte)((byte)0x80 + (byte)((op5Val1 >> 6) & 0x3f));
+                byLocMaxQ15Gain = (byte)(0x80 + ((op5Val1 >> 6) & 0x3f));
             }
             else if (op5Val1 < 0x8000)
             {
-                byLocMaxQ15Gain = (byte)((byte)0xc0 + (byte)((op5Val1 >> 9) & 0x3f));
+                byLocMaxQ15Gain = (byte)(0xc0 + ((op5Val1 >> 9) & 0x3f));
             }
             else
             {
-                byLocMaxQ15Gain = (byte)0xff;
+                byLocMaxQ15Gain = 0xff;
             }
 
             byte byHallLA625 = m_sMotorParamCfg.m_sHallLAMfpCfg.byHallLA625;
@@ -864,8 +864,8 @@ namespace IxbeZo
 
                 // The low limit's bits 6..0 go here and its bits 10..7 go to byte 32. The high
                 // limit's bits 3..0 go to byte 32 and its bits 11..4 go to byte 33.
-                m_byEfuseArr[byBaseIndex + 29] = (byte)(((qLimlow & 0x7f) << 1) | ((byte)(byXON0 >> 4) & 0x01));
-                m_byEfuseArr[byBaseIndex + 30] = (byte)(((qLimhigh & 0xf) << 4) | ((byte)(qLimlow >> 7) & 0x0f));
+                m_byEfuseArr[byBaseIndex + 29] = (byte)(((qLimlow & 0x7f) << 1) | ((byXON0 >> 4) & 0x01));
+                m_byEfuseArr[byBaseIndex + 30] = (byte)(((qLimhigh & 0xf) << 4) | ((qLimlow >> 7) & 0x0f));
                 m_byEfuseArr[byBaseIndex + 31] = (byte)((qLimhigh >> 4) & 0xff);
             }
             else if (byControlMode == 1)
@@ -883,8 +883,8 @@ namespace IxbeZo
                 }
 
                 m_byEfuseArr[byBaseIndex + 28] = (byte)(((byXON0 & 0x0F) << 4) + ((byX_ON >> 2) & 0x0F));
-                m_byEfuseArr[byBaseIndex + 29] = (byte)(((qLimlow & 0x7f) << 1) | ((byte)(byXON0 >> 4) & 0x01));
-                m_byEfuseArr[byBaseIndex + 30] = (byte)(((qLimhigh & 0xf) << 4) | ((byte)(qLimlow >> 7) & 0x0f));
+                m_byEfuseArr[byBaseIndex + 29] = (byte)(((qLimlow & 0x7f) << 1) | ((byXON0 >> 4) & 0x01));
+                m_byEfuseArr[byBaseIndex + 30] = (byte)(((qLimhigh & 0xf) << 4) | ((qLimlow >> 7) & 0x0f));
                 m_byEfuseArr[byBaseIndex + 31] = (byte)((qLimhigh >> 4) & 0xff);
             }
 
@@ -1009,7 +1009,7 @@ namespace IxbeZo
 
 
             m_byEfuseArr[byBaseIndex + 45] = (byte)((byCmp0ModSel << 6) + (byCmp1ModSel << 4) + ((byCmpHys & 0x03) << 2) + (byCmp0CkSel & 0x03));
-            m_byEfuseArr[byBaseIndex + 46] = (byte)(m_sMotorParamCfg.m_sOtherParamS5Cfg.byOcpDa);
+            m_byEfuseArr[byBaseIndex + 46] = m_sMotorParamCfg.m_sOtherParamS5Cfg.byOcpDa;
 
             byte byAmpSingle = m_sMotorParamCfg.m_sOtherParamS5Cfg.byAmpSingle;
             byte bySinAmpFs = m_sMotorParamCfg.m_sOtherParamS5Cfg.byAmpFs;
@@ -1043,7 +1043,7 @@ namespace IxbeZo
             byte byFds0 = m_sMotorParamCfg.m_sUserStatusInfoCfg.byFDS0;
             byte byFds1 = m_sMotorParamCfg.m_sUserStatusInfoCfg.byFDS1;
             byte byFSD = (byte)(((byFds1 & 0x0f) << 4) + (byFds0 & 0x0f));
-            m_byEfuseArr[byBaseIndex + 51] = (byte)byFSD;
+            m_byEfuseArr[byBaseIndex + 51] = byFSD;
 
 
             float fSpdCtr = m_sMotorParamCfg.m_sUserStatusInfoCfg.bySpdCtrl;

@@ -388,7 +388,6 @@ namespace IxbeZo
             // one edit can be checked twice.
             if (e.Key == Key.Return)
             {
-                retv = 0;
                 retv = CheckSpeedMinValidationNew();
                 if (retv == 0)
                 {
@@ -403,8 +402,7 @@ namespace IxbeZo
         /// </summary>
         private void textBox_MinSpeed_LostFocus(object sender, System.Windows.RoutedEventArgs e)
         {
-            int retv = 0;
-            retv = CheckSpeedMinValidationNew();
+            int retv = CheckSpeedMinValidationNew();
             if (retv == 0)
             {
                 HandleCtrlModeCurveShow();
@@ -564,7 +562,6 @@ namespace IxbeZo
             int retv;
             if (e.Key == Key.Return)
             {
-                retv = 0;
                 retv = CheckSpeedMaxValidationNew();
                 if (retv == 0)
                 {
@@ -575,8 +572,7 @@ namespace IxbeZo
 
         private void textBox_MaxSpeed_LostFocus(object sender, System.Windows.RoutedEventArgs e)
         {
-            int retv = 0;
-            retv = CheckSpeedMaxValidationNew();
+            int retv = CheckSpeedMaxValidationNew();
             if (retv == 0)
             {
                 HandleCtrlModeCurveShow();
@@ -923,11 +919,10 @@ namespace IxbeZo
                     m_byREfuseArr[i] = (byte)sPreReg.adwRegVal[i];
                 }
             }
-            ProgressBar bar = new ProgressBar();
             // GetItemAt(6) is the progress bar only because of the add order above: labels at 0 to
             // 3, the ellipse at 4, the message at 5 and the bar at 6. Inserting or removing a
             // status bar item shifts this index and the cast will fail.
-            bar = (ProgressBar)statusBar1.Items.GetItemAt(6);
+            ProgressBar bar = (ProgressBar)statusBar1.Items.GetItemAt(6);
             Duration duration3 = new Duration(TimeSpan.FromSeconds(1));
             DoubleAnimation doubleanimation3 = new DoubleAnimation(40, duration3);
             bar.BeginAnimation(ProgressBar.ValueProperty, doubleanimation3);
@@ -993,18 +988,15 @@ namespace IxbeZo
             // hundredths of a second; for example, "00:00:01.2345678" becomes "00:00:01.23".
             String strTimeTemp = strTimespan.Substring(0, 11);
 
-            TextBlock textblock = new TextBlock();
-            textblock.Text = strTimeTemp;
             // Index 3 is the "00:00:00" elapsed-time block added fourth above, so it depends on
             // the same add order as the progress bar lookup.
-            textblock = (TextBlock)statusBar1.Items.GetItemAt(3);
+            TextBlock textblock = (TextBlock)statusBar1.Items.GetItemAt(3);
             textblock.Text = strTimeTemp;
 
             statusBar1.Items.Refresh();
 
 
-            ProgressBar bar1 = new ProgressBar();
-            bar1 = (ProgressBar)statusBar1.Items.GetItemAt(6);
+            ProgressBar bar1 = (ProgressBar)statusBar1.Items.GetItemAt(6);
             Duration duration1 = new Duration(TimeSpan.FromSeconds(1));
             DoubleAnimation doubleanimation1 = new DoubleAnimation(100, duration1);
             bar1.BeginAnimation(ProgressBar.ValueProperty, doubleanimation1);

@@ -37,7 +37,6 @@ namespace IxbeZo
         private bool ArrayToTxt(string[] array, string path)
         {
             string arrString = "";
-            string strTemp = "";
 
             if ((path == null) || (array == null))
             {
@@ -48,8 +47,7 @@ namespace IxbeZo
             {
                 foreach (string strElem in array)
                 {
-                    strTemp = strElem;
-                    arrString += strTemp;
+                    arrString += strElem;
                     arrString += @"|";
                 }
 
@@ -87,8 +85,7 @@ namespace IxbeZo
                 StreamReader sr = new StreamReader(path);
                 arrString = sr.ReadToEnd();
                 sr.Close();
-                string[] arrStr = arrString.Split(new Char[] { '|' });
-                return arrStr;
+                return arrString.Split(new Char[] { '|' });
             }
             catch (Exception)
             {
@@ -174,8 +171,7 @@ namespace IxbeZo
                 StreamReader sr = new StreamReader(path);
                 arrString = sr.ReadToEnd();
                 sr.Close();
-                string[] arrStr = arrString.Split(new Char[] { '|' });
-                return arrStr;
+                return arrString.Split(new Char[] { '|' });
             }
             catch (Exception)
             {
@@ -221,11 +217,8 @@ namespace IxbeZo
                 }
             }
 
-            bool bRet = false;
             // Returns 1 without filling the register set when CalculateParam fails.
-            bRet = CalculateParam();
-
-            if (bRet == false)
+            if (!CalculateParam())
             {
                 return 1;
             }

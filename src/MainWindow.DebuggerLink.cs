@@ -484,11 +484,9 @@ namespace IxbeZo
             uint valUint;
             byte byTest;
             //Is device searched.
-            bool result = true;
             // The enabled state of the read button is used to tell whether a device has been
             // found.
-            result = btn_ReadID.IsEnabled;
-            if (!result)
+            if (!btn_ReadID.IsEnabled)
             {
                 MessageBox.Show("please connect device...", "Warning", MessageBoxButton.OK, MessageBoxImage.Exclamation, MessageBoxResult.OK);
                 return;

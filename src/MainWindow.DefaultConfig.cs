@@ -289,7 +289,7 @@ namespace IxbeZo
             // 平均电流限功能
             m_sMotorParamCfg.m_sExtendCfg.wLimitSpeed = 33000;            // 对应xxxxMinRpm
 
-            m_sMotorParamCfg.m_sExtendCfg.bySpeedVSet = (byte)0;
+            m_sMotorParamCfg.m_sExtendCfg.bySpeedVSet = 0;
 
 
             // TargetSpeedCurve

@@ -20,7 +20,7 @@ namespace IxbeZo
    
     public partial class MainWindow : Window
     {
-        #region f
+        #region enumDevice
         /// <summary>
         /// Reconciles the adapters the native library enumerates with arrDeviceSN, arrPortMapInfo
         /// and m_DevList. i32Flag 1 runs the plug-in path and i32Flag 2 runs the removal path. It
@@ -324,8 +324,7 @@ namespace IxbeZo
             GetMotorStatusByIndex(Ledmsg, m_byMotorStatus);
             lblMessage.Content = Ledmsg.ToString();
 
-            TextBlock tbMstatus = new TextBlock();
-            tbMstatus = (TextBlock)statusBar1.Items.GetItemAt(5);
+            TextBlock tbMstatus = (TextBlock)statusBar1.Items.GetItemAt(5);
             tbMstatus.Text = lblMessage.Content.ToString();
             this.statusBar1.Items.Refresh();
 
@@ -339,7 +338,7 @@ namespace IxbeZo
                 sFaultStatus.Capacity = 30;
                 GetFaultStringByIndex(sFaultStatus, m_byFaultStatus);
                 textBox_FaultStatus.Text = m_byFaultStatus.ToString();
-                #region OfTest
+                #region OnOffTest
                 if (m_eBtnOptType == E_BtnOptType.eBtn_OPT_ON_OFF_TEST)
                 {
                     if (m_byFaultStatus != 0)
@@ -421,11 +420,9 @@ namespace IxbeZo
                             // The decrement below still runs on this tick, so the counter is left
                             // at 5 with myStoryboard null.
                             m_byFlagEllipseStopCnt = 6;
-                            Ellipse flag = new Ellipse();
-                            flag = (Ellipse)statusBar1.Items.GetItemAt(4);
+                            Ellipse flag = (Ellipse)statusBar1.Items.GetItemAt(4);
                             flag.Fill = System.Windows.Media.Brushes.Yellow;
-                            TextBlock tbMotorStatus = new TextBlock();
-                            tbMotorStatus = (TextBlock)statusBar1.Items.GetItemAt(5);
+                            TextBlock tbMotorStatus = (TextBlock)statusBar1.Items.GetItemAt(5);
                             tbMotorStatus.Text = lblMessage.Content.ToString();
                             this.statusBar1.Items.Refresh();
                             // This is skipped when the last fault code was 4 or 8. Otherwise the
@@ -466,57 +463,34 @@ namespace IxbeZo
 
             // Runs after every colour change above, so the status bar light always mirrors the
             // final indicator colour of this tick.
-            Ellipse ErrStatusMicroWin = new Ellipse();
-            ErrStatusMicroWin = (Ellipse)statusBar1.Items.GetItemAt(4);
+            Ellipse ErrStatusMicroWin = (Ellipse)statusBar1.Items.GetItemAt(4);
             ErrStatusMicroWin.Fill = flagEllipse.Background;
             this.statusBar1.Items.Refresh();
 
             textBox_TargetSpeed.Text = (u32SpeedHz).ToString();
             // Each register is shown as four hex digits, for example 500 becomes "0x01F4".
-            var Vst = String.Format("0x{0:X4}", m_wTheta);
-            textBox_THETA.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wOmega);
-            textBox_OMEGA.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wUDCVal);
-            textBox_UDC.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wIPDPositionVal);
-            textBox_IPDPOSITION.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wWOUTVal);
-            textBox_WOUT.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wUQVal);
-            textBox_UQ.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wUDVal);
-            textBox_UD.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wIA_MaxVal);
-            textBox_IA_MAX.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wIB_MaxVal);
-            textBox_IB_MAX.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wIC_MaxVal);
-            textBox_IC_MAX.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wIA_ARefVal);
-            textBox_IA_AREF.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wIB_ARefVal);
-            textBox_IB_AREF.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wIC_ARefVal);
-            textBox_IC_AREF.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wEmfVal);
-            textBox_EMF.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wPwmReal);
-            textBox_PWM_REAL.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wIQFDBVal);
-            textBox_IQFDB.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wTimArrVal);
-            textBox_tim_arr.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wTrip);
-            textBox_ITRIP.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wPower);
-            textBox_POWER.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wHallOmega);
-            textBox_HallOmega.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wRsv);
-            textBox_RSV.Text = Vst;
-            Vst = String.Format("0x{0:X4}", m_wSpdCtrl);
-            textBox_StatusReg_SpdCtrl.Text = Vst;
+            textBox_THETA.Text = String.Format("0x{0:X4}", m_wTheta);
+            textBox_OMEGA.Text = String.Format("0x{0:X4}", m_wOmega);
+            textBox_UDC.Text = String.Format("0x{0:X4}", m_wUDCVal);
+            textBox_IPDPOSITION.Text = String.Format("0x{0:X4}", m_wIPDPositionVal);
+            textBox_WOUT.Text = String.Format("0x{0:X4}", m_wWOUTVal);
+            textBox_UQ.Text = String.Format("0x{0:X4}", m_wUQVal);
+            textBox_UD.Text = String.Format("0x{0:X4}", m_wUDVal);
+            textBox_IA_MAX.Text = String.Format("0x{0:X4}", m_wIA_MaxVal);
+            textBox_IB_MAX.Text = String.Format("0x{0:X4}", m_wIB_MaxVal);
+            textBox_IC_MAX.Text = String.Format("0x{0:X4}", m_wIC_MaxVal);
+            textBox_IA_AREF.Text = String.Format("0x{0:X4}", m_wIA_ARefVal);
+            textBox_IB_AREF.Text = String.Format("0x{0:X4}", m_wIB_ARefVal);
+            textBox_IC_AREF.Text = String.Format("0x{0:X4}", m_wIC_ARefVal);
+            textBox_EMF.Text = String.Format("0x{0:X4}", m_wEmfVal);
+            textBox_PWM_REAL.Text = String.Format("0x{0:X4}", m_wPwmReal);
+            textBox_IQFDB.Text = String.Format("0x{0:X4}", m_wIQFDBVal);
+            textBox_tim_arr.Text = String.Format("0x{0:X4}", m_wTimArrVal);
+            textBox_ITRIP.Text = String.Format("0x{0:X4}", m_wTrip);
+            textBox_POWER.Text = String.Format("0x{0:X4}", m_wPower);
+            textBox_HallOmega.Text = String.Format("0x{0:X4}", m_wHallOmega);
+            textBox_RSV.Text = String.Format("0x{0:X4}", m_wRsv);
+            textBox_StatusReg_SpdCtrl.Text = String.Format("0x{0:X4}", m_wSpdCtrl);
         }
         #endregion
 
@@ -535,14 +509,13 @@ namespace IxbeZo
             DllDebuggerAPI.S_ByteArrayDef pStatusMoni = new DllDebuggerAPI.S_ByteArrayDef();
             // The 64-byte buffer starts all zero. The parsing below reads bytes 0 to 43 of it.
             pStatusMoni.byStatusBuf = new byte[64];
-            byte byChipType = (byte)1;
-            byte byOptType = (byte)2;
+            byte byChipType = 1;
+            byte byOptType = 2;
 
             bool lpres = DllDebuggerAPI.DLL_GPLB32SetOptType(byChipType, byOptType);
             if (!lpres)
             {
-                i32Ret = 2;
-                return i32Ret;
+                return 2;
             }
             else
             {
@@ -610,8 +583,8 @@ namespace IxbeZo
                                 }
                                 m_byCommunicationStatus = 0;
                                 pPreReg.byRegisterNum = 2;
-                                pPreReg.adwRegVal[0] = (UInt32)0;
-                                pPreReg.adwRegVal[1] = (UInt32)1;
+                                pPreReg.adwRegVal[0] = 0;
+                                pPreReg.adwRegVal[1] = 1;
                                 i32Ret = GetCommStatusCmd();
                                 if (i32Ret != 0)
                                 {

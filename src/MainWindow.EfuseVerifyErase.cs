@@ -133,9 +133,7 @@ namespace IxbeZo
             statusBar1.Items.Add(pb); //6
             dtBeginTime = System.DateTime.Now;
 
-            ProgressBar pbDownload = new ProgressBar();
-
-            pbDownload = (ProgressBar)statusBar1.Items.GetItemAt(6);
+            ProgressBar pbDownload = (ProgressBar)statusBar1.Items.GetItemAt(6);
             Duration duration2 = new Duration(TimeSpan.FromSeconds(1));
             DoubleAnimation doubleanimation2 = new System.Windows.Media.Animation.DoubleAnimation(40, duration2);
             pbDownload.BeginAnimation(ProgressBar.ValueProperty, doubleanimation2);
@@ -148,7 +146,7 @@ namespace IxbeZo
             sPreReg.byRegisterNum = 50;
             for (i = 0; i < sPreReg.byRegisterNum; i++)
             {
-                sDataWr.adwRegAdd[i] = (UInt32)(0x00);
+                sDataWr.adwRegAdd[i] = 0x00;
                 sDataWr.adwRegVal[i] = 0x00;
             }
 
@@ -157,8 +155,8 @@ namespace IxbeZo
             byProType = 0x01;
             bRet = DllDebuggerAPI.DLL_GPLB32SetOptType(byProType, byPortType);
             sDataWr.byRegisterNum = 1;
-            sDataWr.adwRegAdd[0] = ((System.UInt16)0x00F4);
-            sDataWr.adwRegVal[0] = ((System.UInt16)0x00);
+            sDataWr.adwRegAdd[0] = 0x00F4;
+            sDataWr.adwRegVal[0] = 0x00;
             nRet = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0x00, ref sDataWr);
             byte byAddr;
             byAddr = (byte)sDataWr.adwRegVal[0];
@@ -184,8 +182,8 @@ namespace IxbeZo
             bflash_len = 0x0000;    //0
             afold_flash_add = 0x0380;  //896
 
-            sDataWr.adwRegAdd[0] = ((System.UInt32)0x0000);
-            sDataWr.adwRegVal[0] = (System.UInt32)bflash_add;
+            sDataWr.adwRegAdd[0] = 0x0000;
+            sDataWr.adwRegVal[0] = bflash_add;
             nRet = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0x00, ref sDataWr);
             if (nRet != 0)
             {
@@ -242,15 +240,12 @@ namespace IxbeZo
                     // Below one day, TimeSpan text has the form hh:mm:ss.fffffff. The first 11
                     // characters keep hundredths, e.g. 00:00:02.35.
                     string str4 = strTmp.Substring(0, 11);
-                    TextBlock tt = new TextBlock();
-                    tt.Text = str4;
-                    tt = (TextBlock)statusBar1.Items.GetItemAt(3);
+                    TextBlock tt = (TextBlock)statusBar1.Items.GetItemAt(3);
                     tt.Text = str4;
                     statusBar1.Items.Refresh();
 
 
-                    ProgressBar pbErase = new ProgressBar();
-                    pbErase = (ProgressBar)statusBar1.Items.GetItemAt(6);
+                    ProgressBar pbErase = (ProgressBar)statusBar1.Items.GetItemAt(6);
                     Duration duration3 = new Duration(TimeSpan.FromSeconds(1));
                     DoubleAnimation doubleanimation3 = new System.Windows.Media.Animation.DoubleAnimation(100, duration3);
                     pbErase.BeginAnimation(ProgressBar.ValueProperty, doubleanimation3);
@@ -302,8 +297,8 @@ namespace IxbeZo
 
             for (int i = 0; i < sDataWr.byRegisterNum; i++)
             {
-                sDataWr.adwRegAdd[i] = (UInt32)(0x00);
-                sDataWr.adwRegVal[i] = (UInt32)0X00;
+                sDataWr.adwRegAdd[i] = 0x00;
+                sDataWr.adwRegVal[i] = 0x00;
             }
 
             // Offsets that are never read stay zero. After the four reads, 110..127, 876..895 and
@@ -339,8 +334,8 @@ namespace IxbeZo
 
             // As used in this file, for command 0x00 adwRegAdd[0] carries the chip start address
             // and adwRegVal[0] the byte count. The bytes come back in adwRegVal[1..count].
-            sDataWr.adwRegAdd[0] = ((System.UInt16)0x0000);
-            sDataWr.adwRegVal[0] = ((System.UInt16)bflash_len);
+            sDataWr.adwRegAdd[0] = 0x0000;
+            sDataWr.adwRegVal[0] = bflash_len;
             nRet = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0x00, ref sDataWr);
             if (nRet != 0)
             {
@@ -354,8 +349,8 @@ namespace IxbeZo
 
 
 
-            sDataWr.adwRegAdd[0] = ((UInt32)afold_flash_add);
-            sDataWr.adwRegVal[0] = ((System.UInt16)bflash_len);
+            sDataWr.adwRegAdd[0] = afold_flash_add;
+            sDataWr.adwRegVal[0] = bflash_len;
             nRet = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0x00, ref sDataWr);
             if (nRet != 0)
             {
@@ -403,12 +398,12 @@ namespace IxbeZo
             byPortType = 6;
             byProType = 0x05;
             bRet = DllDebuggerAPI.DLL_GPLB32SetOptType(byPortType, byProType);
-            sDataWr.adwRegAdd[0] = (System.UInt32)0x0080;
+            sDataWr.adwRegAdd[0] = 0x0080;
             // 374 bytes per read keeps the reply inside the 384-entry array, whose slot 0 holds
             // the request. So the 748-byte CRC area takes two such reads.
             wFlashModAddLen = 0x0176;
 
-            sDataWr.adwRegVal[0] = (System.UInt16)wFlashModAddLen;
+            sDataWr.adwRegVal[0] = wFlashModAddLen;
             nRet = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0x00, ref sDataWr);
             if (nRet != 0)
             {
@@ -452,10 +447,10 @@ namespace IxbeZo
 
             // The second half starts where the first ended: 0x80 + 0x176 = 0x1F6 (502), and 748 -
             // 374 = 374 bytes. Together the two reads fill 128..875 with no gap or overlap.
-            sDataWr.adwRegAdd[0] = (System.UInt32)0x80 + (UInt32)0x176;
+            sDataWr.adwRegAdd[0] = 0x80 + 0x176;
             wFlashByModLen = (System.UInt16)(wModAddrFE - wFlashModAddLen);
 
-            sDataWr.adwRegVal[0] = (System.UInt16)wFlashByModLen;
+            sDataWr.adwRegVal[0] = wFlashByModLen;
             nRet = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0x00, ref sDataWr);
             if (nRet != 0)
             {
@@ -541,8 +536,7 @@ namespace IxbeZo
             ClearWriteEfuseStatus();   //清除上次操作记录
 
             dtBeginTime = System.DateTime.Now;
-            int nTmp = ChipErase();
-            if (nTmp == 0)  //擦除成功
+            if (ChipErase() == 0)  //擦除成功
             {
                 BrushConverter bc = new BrushConverter();
                 Brush brush = (Brush)bc.ConvertFromString("#73be1d");
@@ -596,9 +590,8 @@ namespace IxbeZo
             CBEreg = new DllDebuggerAPI.S_PreReg();
             SurspendReadThread();
             nRet = StopMotorFlow();
-            bool ret = (nRet == 0) ? true : false;
             // Nothing is sent to the chip if the motor flow does not stop.
-            if(ret == false)
+            if (nRet != 0)
             {
                 return 1;
             }
@@ -621,8 +614,7 @@ namespace IxbeZo
 
 
 
-            bRet = (nRet == 0) ? true : false;
-            if (bRet == false)
+            if (nRet != 0)
             {
                 MessageBox.Show("chip erase flash Fail...");
                 return 2;

@@ -257,7 +257,7 @@ namespace IxbeZo
             //write cpu_warm_rst
             sPreReg.adwRegAdd[0] = 0x0;
             sPreReg.adwRegVal[0] = 0x0;
-            int iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)7, ref sPreReg);
+            int iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(7, ref sPreReg);
 
             string strBinFilePath = textBox_CodeFile.Text;
             if (strBinFilePath.Length == 0)
@@ -353,8 +353,7 @@ namespace IxbeZo
                 sPreReg.adwRegVal[j] = 0;
             }
             //开始自定义ProgressBar进度条
-            ProgressBar progressbar = new ProgressBar();
-            progressbar = (ProgressBar)statusBar1.Items.GetItemAt(6);
+            ProgressBar progressbar = (ProgressBar)statusBar1.Items.GetItemAt(6);
 
             Duration duration1 = new Duration(TimeSpan.FromSeconds(1));
             DoubleAnimation doubleanimation1 = new DoubleAnimation(60, duration1);
@@ -376,7 +375,7 @@ namespace IxbeZo
             sPreReg.adwRegVal[0] = 0x0;
             // As used in this method, command 0 reads and command 1 writes or erases. Each call
             // comes after a SetOptType that selects the operation.
-            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)0, ref sPreReg);
+            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0, ref sPreReg);
             byte byFuncStatus = (byte)sPreReg.adwRegVal[0];
 
             byOptType = 5; //reg opt enable
@@ -398,7 +397,7 @@ namespace IxbeZo
             // address 0.
             sPreReg.adwRegAdd[0] = wBflshtData;
             sPreReg.adwRegVal[0] = wBflshtLen;
-            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)0, ref sPreReg);
+            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0, ref sPreReg);
             if (iErrorCode != 0)
             {
                 RestoreReadThread();
@@ -432,7 +431,7 @@ namespace IxbeZo
             sPreReg.byRegisterNum = 0x1;
             sPreReg.adwRegAdd[0] = 0xF4;
             sPreReg.adwRegVal[0] = 0x0;
-            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)0, ref sPreReg);
+            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0, ref sPreReg);
             byFuncStatus = (byte)sPreReg.adwRegVal[0];
             // If bit 5 of register 0xF4 is set, it is written back cleared before the erase.
             // Masking with 0xDF keeps the other bits, so 0x3A becomes 0x1A.
@@ -444,7 +443,7 @@ namespace IxbeZo
                 sPreReg.byRegisterNum = 0x1;
                 sPreReg.adwRegAdd[0] = 0xF4;
                 sPreReg.adwRegVal[0] = (byte)((0xFF - 0x20) & byFuncStatus);
-                iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)1, ref sPreReg);
+                iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(1, ref sPreReg);
             }
 
             //erase bflash
@@ -454,7 +453,7 @@ namespace IxbeZo
 
             sPreReg.adwRegAdd[0] = wBflshtData;
             sPreReg.adwRegVal[0] = wBflshtLen;
-            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)1, ref sPreReg);
+            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(1, ref sPreReg);
             if (iErrorCode != 0)
             {
                 RestoreReadThread();
@@ -469,7 +468,7 @@ namespace IxbeZo
             sPreReg.byRegisterNum = 0x1;
             sPreReg.adwRegAdd[0] = 0xF4;
             sPreReg.adwRegVal[0] = 0x0;
-            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)0, ref sPreReg);
+            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0, ref sPreReg);
             byFuncStatus = (byte)sPreReg.adwRegVal[0];
             // The same bit 5 check runs again between the erase and the write of the 0x380 block.
             if ((byFuncStatus & 0x20) == 0x20)
@@ -480,7 +479,7 @@ namespace IxbeZo
                 sPreReg.byRegisterNum = 0x1;
                 sPreReg.adwRegAdd[0] = 0xF4;
                 sPreReg.adwRegVal[0] = (byte)((0xFF - 0x20) & byFuncStatus);
-                iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)1, ref sPreReg);
+                iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(1, ref sPreReg);
             }
 
             byOptType = 5; //reg opt disable
@@ -504,7 +503,7 @@ namespace IxbeZo
                     sPreReg.adwRegVal[k + 1] = m_byREfuseBitArr[k];
                 }
             }
-            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)1, ref sPreReg);
+            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(1, ref sPreReg);
             if (iErrorCode != 0)
             {
                 RestoreReadThread();
@@ -520,7 +519,7 @@ namespace IxbeZo
             sPreReg.byRegisterNum = 0x1;
             sPreReg.adwRegAdd[0] = 0xF4;
             sPreReg.adwRegVal[0] = 0x0;
-            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)0, ref sPreReg);
+            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(0, ref sPreReg);
             byFuncStatus = (byte)sPreReg.adwRegVal[0];
             
             //write cflash0
@@ -547,7 +546,7 @@ namespace IxbeZo
                     sPreReg.adwRegVal[k + 1] = m_byREfuseBitArr[k + wSflshtAdd];
                 }
             }
-            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)1, ref sPreReg);
+            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(1, ref sPreReg);
             if (iErrorCode != 0)
             {
                 RestoreReadThread();
@@ -573,7 +572,7 @@ namespace IxbeZo
                     sPreReg.adwRegVal[k + 1] = m_byREfuseBitArr[k + wSflshtAdd];
                 }
             }
-            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough((byte)1, ref sPreReg);
+            iErrorCode = DllDebuggerAPI.DLL_FT8215CmdPassThrough(1, ref sPreReg);
             if (iErrorCode != 0)
             {
                 RestoreReadThread();
@@ -600,14 +599,11 @@ namespace IxbeZo
             // hundredths. For example, 00:00:01.2345678 shows as 00:00:01.23.
             string strShowTime = strTimeSpan.Substring(0, 11);
 
-            TextBlock textBlock1 = new TextBlock();
-            textBlock1.Text = strShowTime;
-            textBlock1 = (TextBlock)statusBar1.Items.GetItemAt(3);
+            TextBlock textBlock1 = (TextBlock)statusBar1.Items.GetItemAt(3);
             textBlock1.Text = strShowTime;
             statusBar1.Items.Refresh();
             //进度条
-            ProgressBar progressbar1 = new ProgressBar();
-            progressbar1 = (ProgressBar)statusBar1.Items.GetItemAt(6);
+            ProgressBar progressbar1 = (ProgressBar)statusBar1.Items.GetItemAt(6);
 
             Duration duration2 = new Duration(TimeSpan.FromSeconds(1));
             DoubleAnimation doubleanimation2 = new DoubleAnimation(80, duration2);
@@ -644,8 +640,7 @@ namespace IxbeZo
                 m_wDownloadFlag = 1;
                 textBox_PassedCnt.Text = m_dwPassCnt.ToString();
 
-                ProgressBar progressbar2 = new ProgressBar();
-                progressbar2 = (ProgressBar)statusBar1.Items.GetItemAt(6);
+                ProgressBar progressbar2 = (ProgressBar)statusBar1.Items.GetItemAt(6);
 
                 Duration duration3 = new Duration(TimeSpan.FromSeconds(1));
                 // The bar only reaches 100 when the checksum matches. A mismatch leaves it at 80.

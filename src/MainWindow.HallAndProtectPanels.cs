@@ -135,7 +135,7 @@ namespace IxbeZo
             else this.m_sMotorParamCfg.m_sHallParamCfg.byHallMd = byHallMd;
             // The lock panels are decided from the stored code, not from the combo text. Only code
             // 0 re-enables them.
-            byHallMd = (byte)this.m_sMotorParamCfg.m_sHallParamCfg.byHallMd;
+            byHallMd = this.m_sMotorParamCfg.m_sHallParamCfg.byHallMd;
             if (byHallMd == 0)
             {
                 EnableLock0(true);
@@ -203,7 +203,7 @@ namespace IxbeZo
                 if (m_nPreviousValueDict.TryGetValue("WOutMax_FOC", out tempVal) == true)
                     slider_WOutMax.Value = tempVal;
                 else
-                    slider_WOutMax.Value = (double)this.m_sMotorParamCfg.m_sRunCfg.byWoutMax;
+                    slider_WOutMax.Value = this.m_sMotorParamCfg.m_sRunCfg.byWoutMax;
                 slider_WOutMax.IsEnabled = true;
                 textBox_WOutMax.IsEnabled = true;
                 
@@ -467,7 +467,7 @@ namespace IxbeZo
             {
                 // Accepted range is 0–31. Byte.Parse itself already throws outside 0–255.
                 byInValue = Byte.Parse(strTemp);
-                if (byInValue > (Int32)31)
+                if (byInValue > 31)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 31.");
                     iRejected = 1;
@@ -502,7 +502,7 @@ namespace IxbeZo
             {
                 // Same checks and restore order as textBox_HaDu_LostFocus.
                 byInValue = Byte.Parse(strTemp);
-                if (byInValue > (Int32)31)
+                if (byInValue > 31)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 31.");
                     iRejected = 1;
@@ -535,7 +535,7 @@ namespace IxbeZo
             {
                 // Same checks and restore order as textBox_HaDu_LostFocus.
                 byInValue = Byte.Parse(strTemp);
-                if (byInValue > (Int32)31)
+                if (byInValue > 31)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 31.");
                     iRejected = 1;

@@ -248,71 +248,28 @@ namespace IxbeZo
             textBox_TargetSpeed.Text = this.m_wRunningSpeed.ToString();
 
             // Word registers use four hex digits, e.g. 0x1A2 shows as "0x01A2".
-            string strtmh = string.Format("0x{0:X4}", this.m_wTheta);
-            textBox_THETA.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wOmega);
-            textBox_OMEGA.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wUDCVal);
-            textBox_UDC.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wWOUTVal);
-            textBox_WOUT.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wUQVal);
-            textBox_UQ.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wUDVal);
-            textBox_UD.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wIA_MaxVal);
-            textBox_IA_MAX.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wIB_MaxVal);
-            textBox_IB_MAX.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wIC_MaxVal);
-            textBox_IC_MAX.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wIA_ARefVal);
-            textBox_IA_AREF.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wIB_ARefVal);
-            textBox_IB_AREF.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wIC_ARefVal);
-            textBox_IC_AREF.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wEmfVal);
-            textBox_EMF.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wPwmReal);
-            textBox_PWM_REAL.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wIQFDBVal);
-            textBox_IQFDB.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wTimArrVal);
-            textBox_tim_arr.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wTrip);
-            textBox_ITRIP.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wPower);
-            textBox_POWER.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wHallOmega);
-            textBox_HallOmega.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wRsv);
-            textBox_RSV.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wIPDPositionVal);
-            textBox_IPDPOSITION.Text = strtmh;
-
-            strtmh = string.Format("0x{0:X4}", this.m_wSpdCtrl);
-            textBox_StatusReg_SpdCtrl.Text = strtmh;
+            textBox_THETA.Text = string.Format("0x{0:X4}", this.m_wTheta);
+            textBox_OMEGA.Text = string.Format("0x{0:X4}", this.m_wOmega);
+            textBox_UDC.Text = string.Format("0x{0:X4}", this.m_wUDCVal);
+            textBox_WOUT.Text = string.Format("0x{0:X4}", this.m_wWOUTVal);
+            textBox_UQ.Text = string.Format("0x{0:X4}", this.m_wUQVal);
+            textBox_UD.Text = string.Format("0x{0:X4}", this.m_wUDVal);
+            textBox_IA_MAX.Text = string.Format("0x{0:X4}", this.m_wIA_MaxVal);
+            textBox_IB_MAX.Text = string.Format("0x{0:X4}", this.m_wIB_MaxVal);
+            textBox_IC_MAX.Text = string.Format("0x{0:X4}", this.m_wIC_MaxVal);
+            textBox_IA_AREF.Text = string.Format("0x{0:X4}", this.m_wIA_ARefVal);
+            textBox_IB_AREF.Text = string.Format("0x{0:X4}", this.m_wIB_ARefVal);
+            textBox_IC_AREF.Text = string.Format("0x{0:X4}", this.m_wIC_ARefVal);
+            textBox_EMF.Text = string.Format("0x{0:X4}", this.m_wEmfVal);
+            textBox_PWM_REAL.Text = string.Format("0x{0:X4}", this.m_wPwmReal);
+            textBox_IQFDB.Text = string.Format("0x{0:X4}", this.m_wIQFDBVal);
+            textBox_tim_arr.Text = string.Format("0x{0:X4}", this.m_wTimArrVal);
+            textBox_ITRIP.Text = string.Format("0x{0:X4}", this.m_wTrip);
+            textBox_POWER.Text = string.Format("0x{0:X4}", this.m_wPower);
+            textBox_HallOmega.Text = string.Format("0x{0:X4}", this.m_wHallOmega);
+            textBox_RSV.Text = string.Format("0x{0:X4}", this.m_wRsv);
+            textBox_IPDPOSITION.Text = string.Format("0x{0:X4}", this.m_wIPDPositionVal);
+            textBox_StatusReg_SpdCtrl.Text = string.Format("0x{0:X4}", this.m_wSpdCtrl);
 
         } // InitStatusReg
         #endregion
@@ -792,7 +749,7 @@ namespace IxbeZo
             if (dialog.ShowDialog() == true)
             {
                 UpdateUIDataToUserCfg();
-                iSaveOK = SaveSpecifyConfig(dialog.FileName.ToString());
+                iSaveOK = SaveSpecifyConfig(dialog.FileName);
             }
         }
 

@@ -120,8 +120,7 @@ namespace IxbeZo
 
                 btnDebug.IsEnabled = !flag;
 
-                byte sv = m_sMotorParamCfg.m_sOnOffTestCfg.byStopDuty;
-                m_sMotorParamCfg.m_sUserStatusInfoCfg.bySpdCtrl = sv;
+                m_sMotorParamCfg.m_sUserStatusInfoCfg.bySpdCtrl = m_sMotorParamCfg.m_sOnOffTestCfg.byStopDuty;
 
                 int ret = ExecuteDebugOperation();
             }
@@ -132,8 +131,7 @@ namespace IxbeZo
         //run
         private void timer_OnTick(System.Object sender, EventArgs e)
         {
-            byte sv = m_sMotorParamCfg.m_sOnOffTestCfg.byStopDuty;
-            m_sMotorParamCfg.m_sUserStatusInfoCfg.bySpdCtrl = sv;
+            m_sMotorParamCfg.m_sUserStatusInfoCfg.bySpdCtrl = m_sMotorParamCfg.m_sOnOffTestCfg.byStopDuty;
             int ret = 0;
 
             if (!m_bCanceled)
@@ -163,8 +161,7 @@ namespace IxbeZo
         {
             int ret = 0;
 
-            byte sv = m_sMotorParamCfg.m_sOnOffTestCfg.byStartDuty;
-            m_sMotorParamCfg.m_sUserStatusInfoCfg.bySpdCtrl = sv;
+            m_sMotorParamCfg.m_sUserStatusInfoCfg.bySpdCtrl = m_sMotorParamCfg.m_sOnOffTestCfg.byStartDuty;
 
             bool cond = false;
             if(m_bCanceled || m_sMotorParamCfg.m_sOnOffTestCfg.wExecutedCnt == m_sMotorParamCfg.m_sOnOffTestCfg.wTotalSetCnt)

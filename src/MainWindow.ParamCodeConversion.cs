@@ -35,11 +35,9 @@ namespace IxbeZo
 
         private byte GetFocEFreqMinVal(float fFocEFreqMin)
         {
-            byte byRetn = 0;
             // Each code step is 0.2, and Math.Round breaks ties to even: 10.0 gives 50, 10.1 gives
             // 51 (50.5 rounds to even).
-            byRetn = (byte)Math.Round((fFocEFreqMin / 0.2), 0);
-            return byRetn;
+            return (byte)Math.Round((fFocEFreqMin / 0.2), 0);
         }
 
         private byte GetLockEmfVal(float fLockEmf)
@@ -94,8 +92,7 @@ namespace IxbeZo
 
         private UInt16 GetLockMinSpeedValue()
         {
-            UInt16 sRetn = 0;
-            return sRetn;
+            return 0;
         }
 
         private float GetMotorSpeedBase()
@@ -103,10 +100,9 @@ namespace IxbeZo
             UInt16 wFreqBase = m_sMotorParamCfg.m_sFocParamCfg.wFreqBase;
             byte byJiDuiShu = m_sMotorParamCfg.m_sMotorParamHwCfg.byJiDuiShu;
             // 60 * wFreqBase / byJiDuiShu is integer division, so the fraction is dropped before
-            // the cast to float: 1000 and 7 give 60000 / 7 = 8571, not 8571.43. A zero byJiDuiShu
-            // throws DivideByZeroException.
-            float fRetn = (float)(60 * wFreqBase / byJiDuiShu);
-            return fRetn;
+            // the result becomes a float: 1000 and 7 give 60000 / 7 = 8571, not 8571.43. A zero
+            // byJiDuiShu throws DivideByZeroException.
+            return 60 * wFreqBase / byJiDuiShu;
         }
     }
 }

@@ -154,7 +154,7 @@ namespace IxbeZo
             InitUserControl();
             // IsChecked is a nullable bool, so comparing it with true treats the indeterminate
             // state as unchecked.
-            bool bEnNewOnOffTest = (bool)(checkBox_EnNewOnOffTest.IsChecked == true);
+            bool bEnNewOnOffTest = checkBox_EnNewOnOffTest.IsChecked == true;
             InitOnOffConfig(bEnNewOnOffTest);
          
             //Initialize user define variants
@@ -229,8 +229,7 @@ namespace IxbeZo
             // The tree and first page are shown before configuration is loaded. If loading fails,
             // the method returns here: the download page and curve are not set up, bw stays null,
             // and m_isInitialized stays false.
-            bool b_ret = InitUIConfig();
-            if (!b_ret) return;
+            if (!InitUIConfig()) return;
             
             InitDownloadPage();
             
@@ -268,7 +267,7 @@ namespace IxbeZo
             textBox_LPNorhCur.IsEnabled = false;
             // The value is parsed back from the text box so the config and the UI hold the same
             // number. float.Parse follows the current culture's decimal separator.
-            m_sMotorParamCfg.m_sProtectCfg.fLpNorhCurrent = (float)float.Parse(textBox_LPNorhCur.Text);
+            m_sMotorParamCfg.m_sProtectCfg.fLpNorhCurrent = float.Parse(textBox_LPNorhCur.Text);
         }
         public void InitControlEvent()
         {
@@ -372,8 +371,7 @@ namespace IxbeZo
                 {
                     // The fallback returns LoadDefaultConfig's result as it is and skips
                     // UpdateUserConfigToUI.
-                    bRetVal = LoadDefaultConfig();
-                    return bRetVal;
+                    return LoadDefaultConfig();
                 }
                 UpdateUserConfigToUI();
             }

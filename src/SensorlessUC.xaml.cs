@@ -296,7 +296,7 @@ namespace IxbeZo
             byte.TryParse(ocpDaText, out tmp);
             // Maps the 0–255 code linearly onto 0–5 V. For example, 128 gives 128 / 255 * 5 =
             // 2.510 and 255 gives 5.000, shown to three decimals.
-            double voltage = (tmp / 255.0d) * (double)5.0;
+            double voltage = (tmp / 255.0d) * 5.0;
             // A new Span is built on every call: grey labels around the voltage in chocolate, at
             // font size 10.
             Span span = new Span()
