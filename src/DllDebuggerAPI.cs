@@ -16,7 +16,7 @@ namespace IxbeZo
         public enum E_SensorMode
         {
             SENSOR = 1,
-            SENSorLESS = 2,
+            SENSORLESS = 2,
             HALLIC = 3,
             SaoDiBao = 4,
         }

@@ -17,6 +17,7 @@ using System.Linq;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.Util;
+using static IxbeZo.DllDebuggerAPI;
 
 /// <summary>
 /// MainWindow.xaml 的交互逻辑
@@ -132,7 +133,7 @@ namespace IxbeZo
             int i;
             Byte byNum;
             ushort wCrc16 = 0;
-            ushort wInitVal = 0xFFFF;
+            ushort wInitVal = CRC_SEED;
             string strCrc16;
             Byte byMode;
             int iRet = 0;
@@ -321,7 +322,7 @@ namespace IxbeZo
             //4.DATA_CRC BEGIN 2byte
             ushort wCrc16 = 0;
             // The CRC covers bytes 0 to 253 and is stored low byte first at 254 and 255.
-            wCrc16 = crc16(hwCode, 0, 254, 0xFFFF);
+            wCrc16 = crc16(hwCode, 0, 254, CRC_SEED);
             hwCode[254] = (byte)(wCrc16 & 0xff);
             hwCode[255] = (byte)((wCrc16 & 0xff00) >> 8);            // DATA_CRC END 2 byte
 
@@ -367,7 +368,7 @@ namespace IxbeZo
         /// </summary>
         private void UpdateWOutMaxDict(Byte value)
         {
-            if (m_i16SensorMode == 1)
+            if (m_i16SensorMode == (int)E_SensorMode.SENSOR)
             {
                 if (m_nPreviousValueDict.Keys.Contains("WOutMax_FOC"))
                 {
@@ -520,7 +521,7 @@ namespace IxbeZo
             strCtrlModeSet = this.comboBox_SMPMode.SelectedValue.ToString();
             // In sensor modes 1 and 2 the code comes from matching the shown text against
             // Cfg_FocSmpMode0 to 3, not from the position; if nothing matches, the code stays 0.
-            if ((m_i16SensorMode == 1) || (m_i16SensorMode == 2))
+            if ((m_i16SensorMode == (int)E_SensorMode.SENSOR) || (m_i16SensorMode == (int)E_SensorMode.SENSORLESS))
             {
                 for (int i = 0; i < 4; i++)
                 {
@@ -586,7 +587,7 @@ namespace IxbeZo
                 return;
 
             strCtrlModeSet = this.comboBox_ContrlMode.SelectedValue.ToString();
-            if ((m_i16SensorMode == 1) && (radioBtn_HallSvMdEn.IsChecked == true))
+            if ((m_i16SensorMode == (int)E_SensorMode.SENSOR) && (radioBtn_HallSvMdEn.IsChecked == true))
             {
                 for (int i = 0; i < 4; i++)
                 {
@@ -602,7 +603,7 @@ namespace IxbeZo
             {
                 this.m_sMotorParamCfg.m_sStartCfg.byControlMode = (byte)this.comboBox_ContrlMode.SelectedIndex;
             }
-            if(this.m_sMotorParamCfg.m_sStartCfg.byControlMode == 3)
+            if(this.m_sMotorParamCfg.m_sStartCfg.byControlMode == Power_LOOP)
             {
                 this.comboBox_SpdCtrlMD.Items.Remove((string)this.FindResource("Cfg_OtherSpdCtrlMD0"));
                 SetSpdCtrlModeSelectedIndex(this.m_sMotorParamCfg.m_sOhterCfg.bySpdCtrlMd);
@@ -621,7 +622,7 @@ namespace IxbeZo
             if (comboBox_RPDAlign.SelectedValue == null)
                 return;
 
-            if ((m_i16SensorMode == 1) || (m_i16SensorMode == 2))
+            if ((m_i16SensorMode == (int)E_SensorMode.SENSOR) || (m_i16SensorMode == (int)E_SensorMode.SENSORLESS))
             {
                 strAlignIPDEn = comboBox_RPDAlign.SelectedValue.ToString();
                 for (int i = 0; i < 5; i++)
@@ -774,16 +775,16 @@ namespace IxbeZo
             // Control modes outside 0 to 3 leave the speed label empty.
             switch (byCtrlMode)
             {
-                case 0:
+                case Voltage_LOOP:
                     strSpdDesc = "OutDuty:";
                     break;
-                case 1:
+                case Current_LOOP:
                     strSpdDesc = "CUR:";
                     break;
-                case 2:
+                case Speed_LOOP:
                     strSpdDesc = "RPM:";
                     break;
-                case 3:
+                case Power_LOOP:
                     strSpdDesc = "POWER:";
                     break;
             }
@@ -856,8 +857,8 @@ namespace IxbeZo
         {
             try
             {
-                // 0x8000 and 0x8004 are the Windows device-arrival and removal-complete codes; any
-                // other device-change code still leads to a fresh enumeration below.
+                // Any device-change code other than arrival and removal-complete still leads to a
+                // fresh enumeration below.
                 if (WM_DEVICE_CHANGE == msg)
                 {
                     int num = (int)wParam;
@@ -866,7 +867,7 @@ namespace IxbeZo
                     i32Flag = 0;
                     switch (num)
                     {
-                        case 0x8000:    //连接USB
+                        case DBT_DEVICEARRIVAL:    //连接USB
                             DriveInfo[] dirs = DriveInfo.GetDrives();
                             foreach (DriveInfo dir in dirs)
                             {
@@ -877,7 +878,7 @@ namespace IxbeZo
                                 }
                             }
                             break;
-                        case 0x8004:    //断开USB
+                        case DBT_DEVICEREMOVECOMPLETE:    //断开USB
                             i32Flag = 2;
                             break;
                         default:

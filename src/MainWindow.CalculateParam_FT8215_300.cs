@@ -775,7 +775,7 @@ namespace IxbeZo
             // Power mode only. The board power is Ibase · 2 · Vref · RV. Example: 10 · 2 · 100 =
             // 2000, and a max power of 150 gives a truncated coefficient of 13. In other modes the
             // voltage and power bases shown stay 0.
-            if (byControlMode == 3)
+            if (byControlMode == Power_LOOP)
             {
                 fMinPOWER = m_sMotorParamCfg.m_sTargetSpdCurve.fMinPower;
                 fMaxPOWER = m_sMotorParamCfg.m_sTargetSpdCurve.fMaxPower;
@@ -808,7 +808,7 @@ namespace IxbeZo
             // Curve mode: Y_ON, Y_25, Y_50 and Y_75 are 7-bit values split at 4, 5, 6 and 7 low
             // bits. X_ON bits 5..2 fill the low nibble of byte 30. Control modes above 3 leave
             // bytes 30-33 as they were.
-            if (byControlMode == 0)
+            if (byControlMode == Voltage_LOOP)
             {
                 m_byEfuseArr[byBaseIndex + 28] = (byte)(((byy_on & 0x0F) << 4) + ((byX_ON >> 2) & 0x0F));
                 m_byEfuseArr[byBaseIndex + 29] = (byte)(((byy_25 & 0x1F) << 3) + ((byy_on >> 4) & 0x07));
@@ -817,9 +817,9 @@ namespace IxbeZo
 
 
             }
-            else if ((byControlMode == 2) || (byControlMode == 3))
+            else if ((byControlMode == Speed_LOOP) || (byControlMode == Power_LOOP))
             {
-                if (byControlMode == 2)
+                if (byControlMode == Speed_LOOP)
                 {
                     // Limits are stored as fractions of the speed base: the high limit in 12 bits,
                     // the low limit in 11 bits. Example: 3000 of 6000 gives 2047.
@@ -868,7 +868,7 @@ namespace IxbeZo
                 m_byEfuseArr[byBaseIndex + 30] = (byte)(((qLimhigh & 0xf) << 4) | ((qLimlow >> 7) & 0x0f));
                 m_byEfuseArr[byBaseIndex + 31] = (byte)((qLimhigh >> 4) & 0xff);
             }
-            else if (byControlMode == 1)
+            else if (byControlMode == Current_LOOP)
             {
                 // Current limits are scaled against 32767 full scale. Example: 16384 gives 2047.
                 qLimhigh = (ushort)((4095) * (float)(dwMaxCURR / (double)32767));

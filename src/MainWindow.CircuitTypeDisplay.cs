@@ -13,6 +13,7 @@ using System.Windows.Resources;
 using System.Windows.Controls.Primitives;
 using System.IO.Ports;
 using IxbeZo.m_UC_Model;
+using static IxbeZo.DllDebuggerAPI;
 
 namespace IxbeZo
 {
@@ -209,7 +210,7 @@ namespace IxbeZo
         private void CircuitTypeParamDisplay(short sensorMode, byte CircuitType)
         {
             
-            if (m_i16SensorMode == 4)
+            if (m_i16SensorMode == (int)E_SensorMode.SaoDiBao)
             {
                 // Clearing must come before the inserts, because tabItem_Curve, tabItem_Display
                 // and tabItem_Download are reused and inserted again. Each Insert index must not
@@ -241,7 +242,7 @@ namespace IxbeZo
 
                 ShowTreeView_RoboticVacuumCleaner();
             }
-            else if (m_i16SensorMode == 3)
+            else if (m_i16SensorMode == (int)E_SensorMode.HALLIC)
             {
                 tabControl1.Items.Clear();
 
@@ -287,7 +288,7 @@ namespace IxbeZo
                 else
                     comboBox_SMPMode.SelectedIndex = 1;
             }
-            else if ((System.Windows.Application.Current as App).eArgsLen > 1 && m_i16SensorMode == 2)
+            else if ((System.Windows.Application.Current as App).eArgsLen > 1 && m_i16SensorMode == (int)E_SensorMode.SENSORLESS)
             {
                 tabControl1.Items.Clear();
                 TabItem sensorlessTab = new TabItem()
@@ -323,7 +324,7 @@ namespace IxbeZo
                 textBlock_XON0.IsEnabled = false;
                 label_XON0_Percent.Visibility = Visibility.Hidden;
             }
-            else if ((System.Windows.Application.Current as App).eArgsLen > 1 && m_i16SensorMode == 1)
+            else if ((System.Windows.Application.Current as App).eArgsLen > 1 && m_i16SensorMode == (int)E_SensorMode.SENSOR)
             {
                 tabControl1.Items.Clear();
                 TabItem sensorlessTab = new TabItem()
@@ -381,7 +382,7 @@ namespace IxbeZo
 
                 // Control mode 3 drops the first speed-control option. AddSpdCtrlModeAllItems will
                 // rebuild the full list, because the count is then 3, not 4.
-                if (m_sMotorParamCfg.m_sStartCfg.byControlMode == 3)
+                if (m_sMotorParamCfg.m_sStartCfg.byControlMode == Power_LOOP)
                 {
                     comboBox_SpdCtrlMD.Items.Remove((string)this.FindResource("Cfg_OtherSpdCtrlMD0"));
                     SetSpdCtrlModeSelectedIndex(m_sMotorParamCfg.m_sOhterCfg.bySpdCtrlMd);
@@ -393,12 +394,12 @@ namespace IxbeZo
                     // 无感，用标准UI界面
                     return;
                 }
-                else if (sensorMode == 1)
+                else if (sensorMode == (int)E_SensorMode.SENSOR)
                 {
                     // 有感，用标准UI界面
                     ParamDisplayInSensorMode(CircuitType);
                 }
-                else if (sensorMode == 2)
+                else if (sensorMode == (int)E_SensorMode.SENSORLESS)
                 {
                     // 1有1无，用标准UI界面
                     ParamDisplayInSensorlessMode(CircuitType);
@@ -705,7 +706,7 @@ namespace IxbeZo
             radioButton_PllSmo_En.IsEnabled = isEnabled;
             // Disabled controls and their labels are dimmed to CTRL_DIS_OPACITY. The Enable
             // helpers without this step only toggle IsEnabled.
-            double opacity = isEnabled ? 1.0f : CTRL_DIS_OPACITY;
+            double opacity = isEnabled ? CTRL_EN_OPACITY : CTRL_DIS_OPACITY;
             radioButton_PllSmo_Dis.Opacity = opacity;
             radioButton_PllSmo_En.Opacity = opacity;
             label_PllSmo.Opacity = opacity;
@@ -715,7 +716,7 @@ namespace IxbeZo
         {
             radioBtn_MfpDis.IsEnabled = isEnabled;
             radioBtn_MfpEn.IsEnabled = isEnabled;
-            double opacity = isEnabled ? 1.0f : CTRL_DIS_OPACITY;
+            double opacity = isEnabled ? CTRL_EN_OPACITY : CTRL_DIS_OPACITY;
             radioBtn_MfpDis.Opacity = opacity;
             radioBtn_MfpEn.Opacity = opacity;
             label_AOEN.Opacity = opacity;
@@ -724,7 +725,7 @@ namespace IxbeZo
         private void EnableAOEK3(bool isEnabled)
         {
             textBox_MfpEk3.IsEnabled = isEnabled;
-            double opacity = isEnabled ? 1.0f : CTRL_DIS_OPACITY;
+            double opacity = isEnabled ? CTRL_EN_OPACITY : CTRL_DIS_OPACITY;
             textBox_MfpEk3.Opacity = opacity;
             label_AOEK3.Opacity = opacity;
         }
@@ -739,7 +740,7 @@ namespace IxbeZo
         {
             radioButton_Atan_Dis.IsEnabled = isEnabled;
             radioButton_Atan_En.IsEnabled = isEnabled;
-            double opacity = isEnabled ? 1.0f : CTRL_DIS_OPACITY;
+            double opacity = isEnabled ? CTRL_EN_OPACITY : CTRL_DIS_OPACITY;
             radioButton_Atan_Dis.Opacity = opacity;
             radioButton_Atan_En.Opacity = opacity;
             label_SinAtan.Opacity = opacity;
@@ -764,7 +765,7 @@ namespace IxbeZo
             textBox_EBw.IsEnabled = isEnabled;
             // EBW is the only helper here that also disables its label, not just dims it.
             label_EBW.IsEnabled = isEnabled;
-            double opacity = isEnabled ? 1.0f : CTRL_DIS_OPACITY;
+            double opacity = isEnabled ? CTRL_EN_OPACITY : CTRL_DIS_OPACITY;
             label_EBW.Opacity = opacity;
             textBox_EBw.Opacity = opacity;
         }
@@ -772,7 +773,7 @@ namespace IxbeZo
         private void EnableEBWMode(bool isEnabled)
         {
             slider_EBWMode.IsEnabled = isEnabled;
-            double opacity = isEnabled ? 1.0f : CTRL_DIS_OPACITY;
+            double opacity = isEnabled ? CTRL_EN_OPACITY : CTRL_DIS_OPACITY;
             slider_EBWMode.Opacity = opacity;
             label_EBWMode.Opacity = opacity;
             txtBlock_EBwMode.Opacity = opacity;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using static IxbeZo.DllDebuggerAPI;
 
 namespace IxbeZo
 {
@@ -293,14 +294,14 @@ namespace IxbeZo
         {
             if (m_blIsSave2HallUC)
             {
-                if (m_i16SensorMode == 3)
+                if (m_i16SensorMode == (int)E_SensorMode.HALLIC)
                 {
                     if (m_uc2HallICCoolFan_s1 != null)
                         m_uc2HallICCoolFan_s1.uc2hallIcCoolFans1ToMainWin();
                     if (m_uc2HallICCoolFan_s2 != null)
                         m_uc2HallICCoolFan_s2.uc2hallIcCoolFans2ToMainWin();
                 }
-                else if ((m_i16SensorMode == 4) && (m_SensorlessUC != null))
+                else if ((m_i16SensorMode == (int)E_SensorMode.SaoDiBao) && (m_SensorlessUC != null))
                 {
                     m_SensorlessUC.SaoDiBaoToMainWindow();
                 }

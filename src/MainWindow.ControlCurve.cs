@@ -126,7 +126,7 @@ namespace IxbeZo
             // Vo mode builds its curve from the on-screen duty and speed-ratio values, not from
             // the stored limits. iArrayCnt is advanced before each new point, so after the chain
             // it indexes the last point written.
-            if (0 == controlMode)  //Vo mode
+            if (Voltage_LOOP == controlMode)  //Vo mode
             {
                 int iArrayCnt = 0;
 
@@ -275,7 +275,7 @@ namespace IxbeZo
                 drawingElement_new.fYAxisMax = 110;
                 drawingElement_new.SetPointCount(pointCount);
             }
-            else if (1 == controlMode)  //BEMF mode
+            else if (Current_LOOP == controlMode)  //BEMF mode
             {
                 // BEMF, Pc and Pm share one point layout. Duty 0 and MinDutyPoint sit at the
                 // maximum Y, MinDutyPoint and MaxDutyPoint at the minimum Y, and the 98/100 points
@@ -694,7 +694,7 @@ namespace IxbeZo
                 ushort wYAxisMargin = (ushort)(fMaxCurrent * 0.2);
                 drawingElement_new.fYAxisMax = fMaxCurrent + wYAxisMargin;
             }
-            else if (3 == controlMode)  //Pc mode
+            else if (Power_LOOP == controlMode)  //Pc mode
             {
                 if (1 == ctlCurveEnable)
                 {

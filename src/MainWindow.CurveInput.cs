@@ -40,7 +40,7 @@ namespace IxbeZo
             float fPowerMax = m_sMotorParamCfg.m_sTargetSpdCurve.fMaxPower;
            
 
-            if (byControlMode == 0x00)
+            if (byControlMode == Voltage_LOOP)
             {                                 // PWM mode
                 wControlMode = 5;
             }
@@ -66,7 +66,7 @@ namespace IxbeZo
             String szDutyText = "";
             String szDwRpmText = "";
 
-            if (byControlMode == 0x00)
+            if (byControlMode == Voltage_LOOP)
             {
                 if ((x >= 50) && (x <= 435))
                 {
@@ -109,7 +109,7 @@ namespace IxbeZo
                 }
                 szDwRpmText = "OutDuty: " + dwRpm.ToString() + " %";
             }
-            else if (byControlMode == 0x01)
+            else if (byControlMode == Current_LOOP)
             {                                      // CL mode
                 if ((x >= 50) && (x <= 435))
                 {
@@ -135,7 +135,7 @@ namespace IxbeZo
                 {
                     wDuty = 0;
                     dwRpm = 0;
-                    if (byControlMode ==0x01)
+                    if (byControlMode ==Current_LOOP)
                     {
                         szDwRpmText = "CUR: " + dwRpm.ToString();
                     }
@@ -150,7 +150,7 @@ namespace IxbeZo
                     szDutyText = "PWM: " + wDuty.ToString() + " %";
                 }
             }
-            else if (byControlMode == 0x03)
+            else if (byControlMode == Power_LOOP)
             {                                      // CLOSE power
                 if ((x >= 50) && (x <= 435))
                 {
@@ -435,11 +435,11 @@ namespace IxbeZo
             uint dwMinSpeed;
             float fMinPower;
 
-            if (byControlMode == 0x00)
+            if (byControlMode == Voltage_LOOP)
             {
                 // PWM mode
             }
-            else if (byControlMode == 0x01)
+            else if (byControlMode == Current_LOOP)
             {
                 fMinCurrent = 0;
                 try
@@ -475,7 +475,7 @@ namespace IxbeZo
                     m_sMotorParamCfg.m_sTargetSpdCurve.fMinCurrent = fMinCurrent;
                 }
             }
-            else if (byControlMode == 0x02)
+            else if (byControlMode == Speed_LOOP)
             {
                 dwMinSpeed = 0;
                 try
@@ -601,11 +601,11 @@ namespace IxbeZo
             uint dwMaxSpeed;
             float fMaxPower;
 
-            if (byControlMode == 0x00)
+            if (byControlMode == Voltage_LOOP)
             {
                 // PWM mode
             }
-            else if (byControlMode == 0x01)
+            else if (byControlMode == Current_LOOP)
             {
                 fMaxCurrent = 0;
                 try
@@ -639,7 +639,7 @@ namespace IxbeZo
                     m_sMotorParamCfg.m_sTargetSpdCurve.fMaxCurrent = fMaxCurrent;
                 }
             }
-            else if (byControlMode == 0x02)
+            else if (byControlMode == Speed_LOOP)
             {
                 dwMaxSpeed = 0;
                 try

@@ -1114,7 +1114,7 @@ namespace IxbeZo
             m_fMotorSpeedBase = fSpeedBase;
 
             byte byCtlMode = m_sMotorParamCfg.m_sStartCfg.byControlMode;
-            if (byCtlMode == 2)
+            if (byCtlMode == Speed_LOOP)
             {
                 // The minimum speed may only reach half the speed base. For example a base of
                 // 15000 rpm allows 0-7500.

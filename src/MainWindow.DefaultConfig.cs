@@ -216,7 +216,7 @@ namespace IxbeZo
             m_sMotorParamCfg.m_sIpdAlignCfg.byRPD21 = 0;                   // 回退/反向启动方向修正功能，位代表4路u,v,w
 
 
-            m_sMotorParamCfg.m_sStartCfg.byControlMode = 2;                                         // 启动控制模式
+            m_sMotorParamCfg.m_sStartCfg.byControlMode = Speed_LOOP;                                         // 启动控制模式
             m_sMotorParamCfg.m_sStartCfg.fStartCurrent = 0.393f;                                         // 两电阻启动电流
             // 0xA is 10 decimal.
             m_sMotorParamCfg.m_sStartCfg.byFocEfreqAccx = 0xA;          // 启动阶段频率步进值
@@ -298,7 +298,7 @@ namespace IxbeZo
             hexValue = Convert.ToByte(szTmp, 16);
             m_sMotorParamCfg.m_sTargetSpdCurve.byXON0 = 0; 
             m_sMotorParamCfg.m_sTargetSpdCurve.byX_ON = 0;
-            m_sMotorParamCfg.m_sTargetSpdCurve.byPreCtrlMode = 0x02;
+            m_sMotorParamCfg.m_sTargetSpdCurve.byPreCtrlMode = Speed_LOOP;
 
             m_sMotorParamCfg.m_sTargetSpdCurve.dwMinSpeed = 500;
             m_sMotorParamCfg.m_sTargetSpdCurve.dwMaxSpeed = 32000;

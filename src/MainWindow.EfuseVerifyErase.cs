@@ -312,7 +312,7 @@ namespace IxbeZo
 
 
             wModAddrFrame = 0x00;        //帧头部分
-            wModLenFrame = 0xFFFF;
+            wModLenFrame = CRC_SEED;
             wInitShitCrc = 0x0080;
 
             wModAddrFE = 0x2EC;     //748
@@ -794,7 +794,7 @@ namespace IxbeZo
                 {
                     byte cfgl = 128;
                     UInt16 sLen = 0x2EC;      //748
-                    UInt16 wShift1 = 0xFFFF;
+                    UInt16 wShift1 = CRC_SEED;
                     wCrcSrcVal = crc16(m_byREfuseBitArr, cfgl, sLen, wShift1);
                     byte byCfg_loc = cfgl;
                     // Packs bytes 129..135 of the image, with byte 128 + k at bit k. The shift
@@ -892,7 +892,7 @@ namespace IxbeZo
                 b = (UInt16)(val ^ a);
                 val <<= 1;
                 a <<= 1;
-                if ((b & 0x8000) != 0) val ^= 0x1021;    //极性码为 0X1021 16位CRC校验
+                if ((b & 0x8000) != 0) val ^= POLY16;    //极性码为 0X1021 16位CRC校验
             }
             return val;
         }

@@ -8,6 +8,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml.Schema;
+using static IxbeZo.DllDebuggerAPI;
 
 namespace IxbeZo
 {
@@ -46,7 +47,7 @@ namespace IxbeZo
             // entry from the config. Later calls overwrite it only while radioBtn_HallSvMdEn is
             // checked, so the zero forced onto the slider when SVPWM is turned off is not
             // remembered.
-            if (m_i16SensorMode == (byte)1)
+            if (m_i16SensorMode == (int)E_SensorMode.SENSOR)
             {
                 // This key must match the lookup in radioBtn_HallSvMdEn_Checked character for
                 // character, spelling included.
@@ -73,7 +74,7 @@ namespace IxbeZo
 
             // In sensor modes 1 and 2 the code comes from the item text, and text not listed
             // leaves byHallMd at 0. Other modes use the item index directly.
-            if (m_i16SensorMode == 1 || m_i16SensorMode == 2)
+            if (m_i16SensorMode == (int)E_SensorMode.SENSOR || m_i16SensorMode == (int)E_SensorMode.SENSORLESS)
             {
                 switch (strHallMd)
                 {
@@ -195,7 +196,7 @@ namespace IxbeZo
             textBox_HallAlignSpeed.IsEnabled = false;
             EnableHallStaMd(true);
             EnableCurveSpdDis(true);
-            if (m_i16SensorMode == (byte)1)//for FOC C51
+            if (m_i16SensorMode == (int)E_SensorMode.SENSOR)//for FOC C51
             {
                 int tempVal = 0;
                 // WOutMax comes from m_nPreviousValueDict when the "WOutMax_FOC" entry exists,
@@ -266,7 +267,7 @@ namespace IxbeZo
 
             // Mode 2 only locks limit current. The other SVPWM-off changes above apply to mode 1
             // only.
-            if (m_i16SensorMode == (byte)2)
+            if (m_i16SensorMode == (int)E_SensorMode.SENSORLESS)
             {
                 slider_LimitITrip.Value = 0;
                 slider_LimitITrip.IsEnabled = false;
@@ -314,7 +315,7 @@ namespace IxbeZo
                 label_StartDutyUnit.Visibility = System.Windows.Visibility.Hidden;
             }
 
-            if (m_i16SensorMode == 1)
+            if (m_i16SensorMode == (int)E_SensorMode.SENSOR)
             {
                 // WOutMax is zeroed and locked under SVPWM. radioBtn_HallSvMdDis_Checked refills
                 // it from m_nPreviousValueDict or the config.

@@ -319,7 +319,7 @@ namespace IxbeZo
                         break;
                 }
             }
-            else if (m_i16SensorMode == (int)E_SensorMode.SENSorLESS)
+            else if (m_i16SensorMode == (int)E_SensorMode.SENSORLESS)
             {
                 AccessDatapath = AppDomain.CurrentDomain.BaseDirectory;
                 switch (m_byCircuitType)

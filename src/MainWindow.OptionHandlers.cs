@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Controls;
+using static IxbeZo.DllDebuggerAPI;
 
 namespace IxbeZo
 {
@@ -116,10 +117,10 @@ namespace IxbeZo
             // Any value other than 1 or 2 is shown as "Full".
             switch (sensorMode)
             {
-                case 1:
+                case (int)E_SensorMode.SENSOR:
                     sensorModeText = "Sensor";
                     break;
-                case 2:
+                case (int)E_SensorMode.SENSORLESS:
                     sensorModeText = "Sensorless";
                     break;
                 default:
@@ -133,11 +134,11 @@ namespace IxbeZo
         {
             var circuitTypeText = "";
 
-            if (sensorMode == 1)    //hall sensor mode
+            if (sensorMode == (int)E_SensorMode.SENSOR)    //hall sensor mode
             {
                 circuitTypeText = (string)this.FindResource("SensorCircuitType" + CircuitType);
             }
-            else if (sensorMode == 2)   //hall sensor  less mode
+            else if (sensorMode == (int)E_SensorMode.SENSORLESS)   //hall sensor  less mode
             {
                 circuitTypeText = (string)this.FindResource("SensorlessCircuitType" + CircuitType);
             }

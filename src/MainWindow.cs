@@ -11,6 +11,7 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Xml;
+using static IxbeZo.DllDebuggerAPI;
 
 namespace IxbeZo
 {
@@ -61,7 +62,7 @@ namespace IxbeZo
         string m_strSwName = "FT8133";
         public TextBlock txtOldItem = new TextBlock();
         public TextBlock txtNewItem = new TextBlock();
-        byte m_byPreCtrlMode = 2;
+        byte m_byPreCtrlMode = Speed_LOOP;
         Int32 i32Test = 0;
         byte m_byMotorStatus = 0;
         byte m_byFaultStatus = 0;
@@ -434,17 +435,17 @@ namespace IxbeZo
             // Sensor modes 3 and 4 pick the tab from the node's ArticleId, not its name. The value
             // -1 that m_i16SensorMode starts with matches no branch, so until it is set the
             // name-based ShowContent path is used.
-            if (m_i16SensorMode == 3)
+            if (m_i16SensorMode == (int)E_SensorMode.HALLIC)
             {
                 ShowContent_2HallICCoolFan();
-            } else if(m_i16SensorMode == 4)
+            } else if(m_i16SensorMode == (int)E_SensorMode.SaoDiBao)
             {
                 ShowContent_RoboticVacuumCleaner();
             }else
             {
                 // Modes 1 and 2 also use ArticleId, but only when eArgsLen on the running App is
                 // above 1. Otherwise they fall through to the name-based mapping.
-                if(((App)System.Windows.Application.Current).eArgsLen > 1 && (m_i16SensorMode == 2 || m_i16SensorMode == 1))
+                if(((App)System.Windows.Application.Current).eArgsLen > 1 && (m_i16SensorMode == (int)E_SensorMode.SENSORLESS || m_i16SensorMode == (int)E_SensorMode.SENSOR))
                 {
                     ShowContent_2HallICCoolFan();
                 }
