@@ -54,8 +54,8 @@ namespace IxbeZo
                 if (System.Diagnostics.Process.GetProcessesByName(System.Diagnostics.Process.GetCurrentProcess().ProcessName).Length <= 2)
                 {//<=2 one GUI process, one NwConfig process
 
-                    short csdLChip = 0;
-                    byte csdChip = 0;
+                    short i16SensorMode = 0;
+                    byte byCircuitType = 0;
                     bool bInCmd = false;
 
                     // This is the raw argument count, kept apart from appArgsList, which also
@@ -71,13 +71,13 @@ namespace IxbeZo
                         appArgsList.Add(e.Args[x]);
                         if (e.Args[x] == "-senmode")
                         {
-                            csdLChip = Int16.Parse(e.Args[x + 1]);
+                            i16SensorMode = Int16.Parse(e.Args[x + 1]);
                             appArgsList.Add(e.Args[x + 1]);
                             x++;
                         }
                         else if (e.Args[x] == "-curtp")
                         {
-                            csdChip = Byte.Parse(e.Args[x + 1]);
+                            byCircuitType = Byte.Parse(e.Args[x + 1]);
                             appArgsList.Add(e.Args[x + 1]);
                             x++;
                         }
@@ -103,18 +103,18 @@ namespace IxbeZo
                             var startupWnd = new MyStartupWindow();
                             startupWnd.Visibility = Visibility.Hidden;
 
-                            var csdLCR = startupWnd.GetSensorMode();
-                            var csdType = startupWnd.GetCircuitType();
+                            var i16SavedSensorMode = startupWnd.GetSensorMode();
+                            var bySavedCircuitType = startupWnd.GetCircuitType();
                             bool bChg = false;
                             // If the command line differs from the saved values, the main window
                             // is told to reload.
-                            if ((csdLCR != csdLChip) || (csdType != csdChip))
+                            if ((i16SavedSensorMode != i16SensorMode) || (bySavedCircuitType != byCircuitType))
                                 bChg = true;
 
                             startupWnd.Close();
 
                             MainWindow mainWnd = new MainWindow();
-                            mainWnd.SetSensorModeCircuitType(csdLChip, csdChip, bInCmd);
+                            mainWnd.SetSensorModeCircuitType(i16SensorMode, byCircuitType, bInCmd);
                             mainWnd.SetReloadFlag(bChg);
                             mainWnd.Show();
                         }
@@ -123,11 +123,11 @@ namespace IxbeZo
                             var startupWnd = new MyStartupWindow();
                             if (startupWnd.ShowDialog() == true)
                             {
-                                short csdLCR = startupWnd.GetSensorMode();
-                                byte csdType = startupWnd.GetCircuitType();
+                                short i16SelSensorMode = startupWnd.GetSensorMode();
+                                byte bySelCircuitType = startupWnd.GetCircuitType();
 
                                 MainWindow mainWnd = new MainWindow();
-                                mainWnd.SetSensorModeCircuitType(csdLCR, csdType, bInCmd);
+                                mainWnd.SetSensorModeCircuitType(i16SelSensorMode, bySelCircuitType, bInCmd);
                                 mainWnd.SetReloadFlag(startupWnd.GetReloadFlag());
                                 mainWnd.Show();
                             }
@@ -165,12 +165,12 @@ namespace IxbeZo
 
 
             }
-            catch (Exception e32)
+            catch (Exception ex)
             {
                 // The message repeats until the box returns OK or Yes.
                 while (true)
                 {
-                    MessageBoxResult result = MessageBox.Show("OnStartUp: " + e32.Message);
+                    MessageBoxResult result = MessageBox.Show("OnStartUp: " + ex.Message);
                     if (result == MessageBoxResult.OK
                          || result == MessageBoxResult.Yes)
                         break;

@@ -182,10 +182,10 @@ namespace IxbeZo
             }
             else
             {
-                float op3ValFloat = m_sMotorParamCfg.m_sStartCfg.fStartCurrent;
-                float op2ValFloat = op3ValFloat * fCaiYangDDianZu * fAmpGain / (fAdcRefVoltage / 2.0f);
-                dwQFormatVal = GetQFamatVal(op2ValFloat, 15);
-                dwIValue = GetIValue(op3ValFloat, 15);
+                float fStartCurrent = m_sMotorParamCfg.m_sStartCfg.fStartCurrent;
+                float fStartCurRatio = fStartCurrent * fCaiYangDDianZu * fAmpGain / (fAdcRefVoltage / 2.0f);
+                dwQFormatVal = GetQFamatVal(fStartCurRatio, 15);
+                dwIValue = GetIValue(fStartCurrent, 15);
                 // Takes bits 13..9 of the current value, so each step is 512 counts. Bits 3..0 go
                 // to byte 10 and bit 4 goes to byte 11.
                 byStaCurSel = (byte)((dwIValue >> 9) & 0x1f);
@@ -224,20 +224,20 @@ namespace IxbeZo
             // FocEfreqAccx bits 4..1 go here; bit 0 is in byte 11 bit 7.
             m_byEfuseArr[byBaseIndex + 10] = (byte)(((byFocEfreqMin & 0x0f) << 4) + ((byFocEfreqAccx & 0x1e) >> 1));
 
-            ushort byCroFreq0 = m_sMotorParamCfg.m_sFocParamCfg.wFreqBase;
-            byte byCroFreq = (byte)GetFreqBaseIdx(byCroFreq0);
+            ushort wFreqBase = m_sMotorParamCfg.m_sFocParamCfg.wFreqBase;
+            byte byFreqBaseIdx = (byte)GetFreqBaseIdx(wFreqBase);
             byte byCloSpeed = m_sMotorParamCfg.m_sStartCfg.byCloSpeed;
 
             byFocEfreqSet = m_sMotorParamCfg.m_sStartCfg.byFocEfreqHold;
-            m_byEfuseArr[byBaseIndex + 11] = (byte)(((byCroFreq & 0x0f) << 4) + ((byCloSpeed & 0x03) << 2) + (byFocEfreqSet & 0x03));
+            m_byEfuseArr[byBaseIndex + 11] = (byte)(((byFreqBaseIdx & 0x0f) << 4) + ((byCloSpeed & 0x03) << 2) + (byFocEfreqSet & 0x03));
 
             byte byJiDu = m_sMotorParamCfg.m_sMotorParamHwCfg.byJiDuiShu;
             // Everything here is integer arithmetic, so the division truncates before the float
             // conversion. Example: 60 * 333 / 7 = 2854, not 2854.3. A zero byJiDu throws
             // DivideByZeroException. This value is the speed base used by the lock, limit and
             // curve ratios below.
-            float fStaticSpeed = 60 * byCroFreq0 / byJiDu;
-            m_fMotorSpeedBase = fStaticSpeed;
+            float fSpeedBase = 60 * wFreqBase / byJiDu;
+            m_fMotorSpeedBase = fSpeedBase;
 
             float fLocMinSpeed = m_sMotorParamCfg.m_sProtectCfg.wLockMinSpeed / m_fMotorSpeedBase;
             dwQFormatVal = GetQFamatVal(fLocMinSpeed, 15);
@@ -300,9 +300,9 @@ namespace IxbeZo
             uint op2Val = dwIValue;
 
             byte byLockEmfThd = m_sMotorParamCfg.m_sProtectCfg.byLockEmfThd;
-            float op2Valfloat = m_sMotorParamCfg.m_sProtectCfg.fLockEmf;
+            float fLockEmf = m_sMotorParamCfg.m_sProtectCfg.fLockEmf;
 
-            byte byLockEmfThd97 = GetLockEmfVal(op2Valfloat);
+            byte byLockEmfThd97 = GetLockEmfVal(fLockEmf);
             byte byHallOvMd = m_sMotorParamCfg.m_eSpecialRegCfg.byHallOvMd;
             byte byHallPu = m_sMotorParamCfg.m_sHallLAMfpCfg.byHallPu;
             byte byHallPllEn = m_sMotorParamCfg.m_sHallParamCfg.byHallPllEn;
@@ -325,90 +325,90 @@ namespace IxbeZo
             byte byMfpEn = m_sMotorParamCfg.m_sHallLAMfpCfg.byMfpEn;
             byte byHallSvMd = m_sMotorParamCfg.m_sHallParamCfg.byHallSvMd;
 
-            uint op1Val = 0;
-            float op2Val2 = m_sMotorParamCfg.m_sMotorParamHwCfg.fDianGan;
-            float op3Val = m_sMotorParamCfg.m_sMotorParamHwCfg.fDianZu;
+            uint dwAtoGainQ = 0;
+            float fDianGan = m_sMotorParamCfg.m_sMotorParamHwCfg.fDianGan;
+            float fDianZu = m_sMotorParamCfg.m_sMotorParamHwCfg.fDianZu;
             // The PWM period in seconds. Example: 20000 Hz gives 0.00005.
-            float op4Val = (float)(1.0 / wCarrierFreq);
+            float fPwmPeriod = (float)(1.0 / wCarrierFreq);
 
 
             if (byMfpEn == 0)
             {
                 // L / (L + R·T) in Q15. Example: L 0.001, R 1 and T 0.00005 give about 0.952.
-                float fAtoGain = (float)((float)op2Val2 / (float)((float)op2Val2 + (float)(op3Val * op4Val)));
-                op1Val = GetQFamatVal(fAtoGain, 15);
+                float fAtoGain = (float)((float)fDianGan / (float)((float)fDianGan + (float)(fDianZu * fPwmPeriod)));
+                dwAtoGainQ = GetQFamatVal(fAtoGain, 15);
             }
             else
             {
 
                 // With MFP the A gain is 0.024 · (L / T) · (Ibase / Vbase), in Q13.
-                float fAtoGain = (float)(0.024 * ((float)op2Val2 / op4Val) * (fCalCurBase / fMdcVdcBase));
-                op1Val = GetQFamatVal(fAtoGain, 13);
+                float fAtoGain = (float)(0.024 * ((float)fDianGan / fPwmPeriod) * (fCalCurBase / fMdcVdcBase));
+                dwAtoGainQ = GetQFamatVal(fAtoGain, 13);
 
             }
 
             // Keeps the A gain within 0x0010..0x7FFF so it fits the 15 bits spread over bytes 17,
             // 18 and 27. The B and L gains below are clamped the same way.
-            if (op1Val < 0x0010)
+            if (dwAtoGainQ < 0x0010)
             {
-                op1Val = 0x0010;
+                dwAtoGainQ = 0x0010;
             }
-            else if (op1Val > 0x7fff)
+            else if (dwAtoGainQ > 0x7fff)
             {
-                op1Val = 0x7fff;
+                dwAtoGainQ = 0x7fff;
             }
 
-            uint op2Val1 = 0;
+            uint dwBtoGainQ = 0;
 
             if (byMfpEn == 0)
             {
                 // T / (L + R·T) · Vbase / Ibase in Q13. With MFP it is R · Ibase / Vbase in Q11.
-                float fBtoGain = (float)((float)op4Val / ((float)op2Val2 + (float)op3Val * op4Val)) * (float)(fMdcVdcBase / fCalCurBase);
-                op2Val1 = GetQFamatVal(fBtoGain, 13);
+                float fBtoGain = (float)((float)fPwmPeriod / ((float)fDianGan + (float)fDianZu * fPwmPeriod)) * (float)(fMdcVdcBase / fCalCurBase);
+                dwBtoGainQ = GetQFamatVal(fBtoGain, 13);
 
             }
             else
             {
-                float fBtoGain = (float)(op3Val * fCalCurBase / fMdcVdcBase);
-                op2Val1 = GetQFamatVal(fBtoGain, 11);
+                float fBtoGain = (float)(fDianZu * fCalCurBase / fMdcVdcBase);
+                dwBtoGainQ = GetQFamatVal(fBtoGain, 11);
             }
 
-            if (op2Val1 < 0x0010)
+            if (dwBtoGainQ < 0x0010)
             {
-                op2Val1 = 0x0010;
+                dwBtoGainQ = 0x0010;
             }
-            else if (op2Val1 > 0x7fff)
+            else if (dwBtoGainQ > 0x7fff)
             {
-                op2Val1 = 0x7fff;
+                dwBtoGainQ = 0x7fff;
             }
 
-            float op5Valfloat = 0;
-            float fStaticInertia = m_sMotorParamCfg.m_sMotorParamHwCfg.fFanDianDongShi;
+            float fBaseEmf = 0;
+            float fFanDianDongShi = m_sMotorParamCfg.m_sMotorParamHwCfg.fFanDianDongShi;
             // Speed base times fFanDianDongShi divided by 1000. Example: 6000 and 2 give 12.
-            op5Valfloat = (float)(fStaticSpeed * fStaticInertia / 1000.0);
+            fBaseEmf = (float)(fSpeedBase * fFanDianDongShi / 1000.0);
 
-            uint op2Val2x = 0;
+            uint dwLtoGainQ = 0;
 
             if (byMfpEn == 0)
             {
-                // T / (L + R·T) · op5Valfloat / Ibase in Q15. With MFP it is fMfpEk3 in Q8.
-                float fLtoGain = (float)((float)op4Val / ((float)op2Val2 + (float)op3Val * op4Val)) * (float)(op5Valfloat / fCalCurBase);
-                op2Val2x = GetQFamatVal(fLtoGain, 15);
+                // T / (L + R·T) · fBaseEmf / Ibase in Q15. With MFP it is fMfpEk3 in Q8.
+                float fLtoGain = (float)((float)fPwmPeriod / ((float)fDianGan + (float)fDianZu * fPwmPeriod)) * (float)(fBaseEmf / fCalCurBase);
+                dwLtoGainQ = GetQFamatVal(fLtoGain, 15);
             }
             else
             {
                 float fmfpEk3 = m_sMotorParamCfg.m_sHallLAMfpCfg.fMfpEk3;
                 float fLtoGain = fmfpEk3;
-                op2Val2x = GetQFamatVal(fLtoGain, 8);
+                dwLtoGainQ = GetQFamatVal(fLtoGain, 8);
             }
 
-            if (op2Val2x < 0x0010)
+            if (dwLtoGainQ < 0x0010)
             {
-                op2Val2x = 0x0010;
+                dwLtoGainQ = 0x0010;
             }
-            else if (op2Val2x > 0x7fff)
+            else if (dwLtoGainQ > 0x7fff)
             {
-                op2Val2x = 0x7fff;
+                dwLtoGainQ = 0x7fff;
             }
 
             byte bySampleTime = m_sMotorParamCfg.m_sFocParamCfg.bySampleTime;
@@ -448,15 +448,15 @@ namespace IxbeZo
                     // bits 9..6 and 14..10 go here. L bits 8..6 go here, L bits 14..9 go to byte
                     // 20, and with MFP also L bits 5..3 go to byte 38. A bits 7..0, B bits 5..0
                     // and L bits 2..1 are stored only with MFP, in bytes 27 and 28.
-                    m_byEfuseArr[byBaseIndex + 15] = (byte)((((op1Val >> 8) & 0x07) << 5) + (byPwmOnoffhys << 4) + ((bySampleTime & 0x07) << 1) + byRdsPu);
-                    m_byEfuseArr[byBaseIndex + 16] = (byte)(((op2Val1 >> 6) & 0x0f) << 4 | ((op1Val >> 11) & 0x0f));
-                    m_byEfuseArr[byBaseIndex + 17] = (byte)(((op2Val2x >> 6) & 0x07) << 5 | ((op2Val1 >> 10) & 0x1f));
+                    m_byEfuseArr[byBaseIndex + 15] = (byte)((((dwAtoGainQ >> 8) & 0x07) << 5) + (byPwmOnoffhys << 4) + ((bySampleTime & 0x07) << 1) + byRdsPu);
+                    m_byEfuseArr[byBaseIndex + 16] = (byte)(((dwBtoGainQ >> 6) & 0x0f) << 4 | ((dwAtoGainQ >> 11) & 0x0f));
+                    m_byEfuseArr[byBaseIndex + 17] = (byte)(((dwLtoGainQ >> 6) & 0x07) << 5 | ((dwBtoGainQ >> 10) & 0x1f));
                 }
                 else
                 {
-                    m_byEfuseArr[byBaseIndex + 15] = (byte)((((op1Val >> 8) & 0x07) << 5) + (byPwmOnoffhys << 4) + ((bySampleTime & 0x07) << 1) + byRdsPu);
-                    m_byEfuseArr[byBaseIndex + 16] = (byte)(((op2Val1 >> 6) & 0x0f) << 4 | ((op1Val >> 11) & 0x0f));
-                    m_byEfuseArr[byBaseIndex + 17] = (byte)(((op2Val2x >> 6) & 0x07) << 5 | ((op2Val1 >> 10) & 0x1f));
+                    m_byEfuseArr[byBaseIndex + 15] = (byte)((((dwAtoGainQ >> 8) & 0x07) << 5) + (byPwmOnoffhys << 4) + ((bySampleTime & 0x07) << 1) + byRdsPu);
+                    m_byEfuseArr[byBaseIndex + 16] = (byte)(((dwBtoGainQ >> 6) & 0x0f) << 4 | ((dwAtoGainQ >> 11) & 0x0f));
+                    m_byEfuseArr[byBaseIndex + 17] = (byte)(((dwLtoGainQ >> 6) & 0x07) << 5 | ((dwBtoGainQ >> 10) & 0x1f));
                 }
 
             }
@@ -530,7 +530,7 @@ namespace IxbeZo
             }
             else
             {
-                m_byEfuseArr[byBaseIndex + 18] = (byte)(((byDqKpH & 0x03) << 6) + ((op2Val2x >> 9) & 0x3f));
+                m_byEfuseArr[byBaseIndex + 18] = (byte)(((byDqKpH & 0x03) << 6) + ((dwLtoGainQ >> 9) & 0x3f));
 
             }
             m_byEfuseArr[byBaseIndex + 19] = (byte)((byDqKiH & 0x1f) << 3 | (byDqKpH >> 2) & 0x07);
@@ -559,8 +559,8 @@ namespace IxbeZo
                 byWKpH = 0x1f;
             }
 
-            float op3ValYY = m_sMotorParamCfg.m_sRunCfg.fWKi;
-            uint wKiQ = GetQFamatVal(op3ValYY, 15);
+            float fWKi = m_sMotorParamCfg.m_sRunCfg.fWKi;
+            uint wKiQ = GetQFamatVal(fWKi, 15);
 
             byte wKiH = 0;
             if (wKiQ <= 0x0001)
@@ -597,13 +597,13 @@ namespace IxbeZo
 
             // Caps the limit just below the speed base so the ratio stays under 1 and 256 times it
             // fits a byte. Example: base 6000 and limit 3000 give 128.
-            if (wLimitSpeed >= (uint)fStaticSpeed)
-                wLimitSpeed = (uint)(fStaticSpeed - 1);
+            if (wLimitSpeed >= (uint)fSpeedBase)
+                wLimitSpeed = (uint)(fSpeedBase - 1);
 
-            byte byLimitSpeed = (byte)((float)256.0 * (float)((float)wLimitSpeed / (float)fStaticSpeed));
+            byte byLimitSpeed = (byte)((float)256.0 * (float)((float)wLimitSpeed / (float)fSpeedBase));
             m_byEfuseArr[byBaseIndex + 22] = byLimitSpeed;
             float fAtoBw = m_sMotorParamCfg.m_sFocParamCfg.fAtoBw;
-            uint wAtobw = (uint)((43751.073828125 * fAtoBw) / byCroFreq0);
+            uint wAtobw = (uint)((43751.073828125 * fAtoBw) / wFreqBase);
             byte byAtoBw = 0;
             // Encodes the value as an 8-bit pseudo-float: the top two bits choose the shift (0, 3,
             // 6 or 9) and the low six bits hold the mantissa. Example: 300 gives 0x40 + (300 >> 3)
@@ -634,7 +634,7 @@ namespace IxbeZo
             }
 
             // 2π · bw² · T / wFreqBase, in Q15, with the same 8-bit encoding as above.
-            float fMyBw = (float)(cst_2PI * fAtoBw * fAtoBw * op4Val / byCroFreq0);
+            float fMyBw = (float)(cst_2PI * fAtoBw * fAtoBw * fPwmPeriod / wFreqBase);
             uint wMybw = GetQFamatVal(fMyBw, 15);
             byte byMybw = 0;
             if (wMybw < (0x0001 << 0))
@@ -670,60 +670,60 @@ namespace IxbeZo
 
             // (10.68141450881958 · EBW · L − R) · Ibase / Vbase, in Q11. It is stored in byte 27
             // only without Hall SV mode and without MFP.
-            float fEbwBtoGain = (float)((10.68141450881958 * byEBW * op2Val2 - op3Val) * fCalCurBase / fMdcVdcBase);
-            uint op4Val1 = GetQFamatVal(fEbwBtoGain, 11);
+            float fEbwBtoGain = (float)((10.68141450881958 * byEBW * fDianGan - fDianZu) * fCalCurBase / fMdcVdcBase);
+            uint dwEbwBtoGainQ = GetQFamatVal(fEbwBtoGain, 11);
 
             // (2π · EBW)² · L · T · Ibase / Vbase, in Q11. It goes to byte 28 under the same
             // conditions.
-            float fEbwAtoGain = (float)(cst_2PI * byEBW * cst_2PI * byEBW * op2Val2 * op4Val * fCalCurBase / fMdcVdcBase);
-            uint op5Val1 = GetQFamatVal(fEbwAtoGain, 11);
+            float fEbwAtoGain = (float)(cst_2PI * byEBW * cst_2PI * byEBW * fDianGan * fPwmPeriod * fCalCurBase / fMdcVdcBase);
+            uint dwEbwAtoGainQ = GetQFamatVal(fEbwAtoGain, 11);
 
             byte byLocMinQ15Gain = 0;
             byte byLocMaxQ15Gain = 0;
-            if (op4Val1 < 0x0001)
+            if (dwEbwBtoGainQ < 0x0001)
             {
                 byLocMinQ15Gain = 0x01;
             }
-            else if (op4Val1 < (0x0080 >> 1))
+            else if (dwEbwBtoGainQ < (0x0080 >> 1))
             {
-                byLocMinQ15Gain = (byte)((op4Val1 & 0x3f));
+                byLocMinQ15Gain = (byte)((dwEbwBtoGainQ & 0x3f));
             }
-            else if (op4Val1 < (0x1000 >> 3))
+            else if (dwEbwBtoGainQ < (0x1000 >> 3))
             {
-                byLocMinQ15Gain = (byte)(0x40 + ((op4Val1 >> 3) & 0x3f));
+                byLocMinQ15Gain = (byte)(0x40 + ((dwEbwBtoGainQ >> 3) & 0x3f));
             }
-            else if (op4Val1 < 0x1000)
+            else if (dwEbwBtoGainQ < 0x1000)
             {
-                byLocMinQ15Gain = (byte)(0x80 + ((op4Val1 >> 6) & 0x3f));
+                byLocMinQ15Gain = (byte)(0x80 + ((dwEbwBtoGainQ >> 6) & 0x3f));
             }
-            else if (op4Val1 < 0x8000)
+            else if (dwEbwBtoGainQ < 0x8000)
             {
-                byLocMinQ15Gain = (byte)(0xc0 + ((op4Val1 >> 9) & 0x3f));
+                byLocMinQ15Gain = (byte)(0xc0 + ((dwEbwBtoGainQ >> 9) & 0x3f));
             }
             else
             {
                 byLocMinQ15Gain = 0xff;
             }
 
-            if (op5Val1 < 0x0001)
+            if (dwEbwAtoGainQ < 0x0001)
             {
                 byLocMaxQ15Gain = 0x01;
             }
-            else if (op5Val1 < (0x0080 >> 1))
+            else if (dwEbwAtoGainQ < (0x0080 >> 1))
             {
-                byLocMaxQ15Gain = (byte)((op5Val1 & 0x3f));
+                byLocMaxQ15Gain = (byte)((dwEbwAtoGainQ & 0x3f));
             }
-            else if (op5Val1 < (0x1000 >> 3))
+            else if (dwEbwAtoGainQ < (0x1000 >> 3))
             {
-                byLocMaxQ15Gain = (byte)(0x40 + ((op5Val1 >> 3) & 0x3f));
+                byLocMaxQ15Gain = (byte)(0x40 + ((dwEbwAtoGainQ >> 3) & 0x3f));
             }
-            else if (op5Val1 < 0x1000)
+            else if (dwEbwAtoGainQ < 0x1000)
             {
-                byLocMaxQ15Gain = (byte)(0x80 + ((op5Val1 >> 6) & 0x3f));
+                byLocMaxQ15Gain = (byte)(0x80 + ((dwEbwAtoGainQ >> 6) & 0x3f));
             }
-            else if (op5Val1 < 0x8000)
+            else if (dwEbwAtoGainQ < 0x8000)
             {
-                byLocMaxQ15Gain = (byte)(0xc0 + ((op5Val1 >> 9) & 0x3f));
+                byLocMaxQ15Gain = (byte)(0xc0 + ((dwEbwAtoGainQ >> 9) & 0x3f));
             }
             else
             {
@@ -749,8 +749,8 @@ namespace IxbeZo
                 }
                 else
                 {
-                    m_byEfuseArr[byBaseIndex + 25] = (byte)(op1Val & 0xff);
-                    m_byEfuseArr[byBaseIndex + 26] = (byte)(((op2Val2x >> 1) & 0x03) << 6 | (op2Val1 & 0x3f));
+                    m_byEfuseArr[byBaseIndex + 25] = (byte)(dwAtoGainQ & 0xff);
+                    m_byEfuseArr[byBaseIndex + 26] = (byte)(((dwLtoGainQ >> 1) & 0x03) << 6 | (dwBtoGainQ & 0x3f));
                 }
 
             }
@@ -823,12 +823,12 @@ namespace IxbeZo
                 {
                     // Limits are stored as fractions of the speed base: the high limit in 12 bits,
                     // the low limit in 11 bits. Example: 3000 of 6000 gives 2047.
-                    qLimhigh = (ushort)((4095) * (float)((float)dwMaxSPEED / (float)fStaticSpeed));
+                    qLimhigh = (ushort)((4095) * (float)((float)dwMaxSPEED / (float)fSpeedBase));
                     if (qLimhigh > 4095)
                     {
                         qLimhigh = 4095;
                     }
-                    qLimlow = (ushort)((4095) * (float)(dwMinSPEED / (float)fStaticSpeed));
+                    qLimlow = (ushort)((4095) * (float)(dwMinSPEED / (float)fSpeedBase));
                     if (qLimlow > 2047)
                     {
                         qLimlow = 2047;
@@ -917,7 +917,7 @@ namespace IxbeZo
             if (byMfpEn == 0)
                 m_byEfuseArr[byBaseIndex + 36] = (byte)(byKSILDE << 5 | byUvpThr & 0x1f);
             else
-                m_byEfuseArr[byBaseIndex + 36] = (byte)(((op2Val2x >> 3) & 0x07) << 5 | (byUvpThr & 0x1f));
+                m_byEfuseArr[byBaseIndex + 36] = (byte)(((dwLtoGainQ >> 3) & 0x07) << 5 | (byUvpThr & 0x1f));
 
             byte byPwrFltSel = m_sMotorParamCfg.m_sOtherParamS5Cfg.byPwrFltSel;
             // Sensorless (byHallSel 0): bytes 39-40 hold the align mode and its RPD or pre-align

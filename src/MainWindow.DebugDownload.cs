@@ -803,7 +803,7 @@ namespace IxbeZo
             bool? bOnOffChecked = checkBox_EnNewOnOffTest.IsChecked;
 
             if (bOnOffChecked == true)
-                btn_OnOffTest_Display_Click(sender, e);
+                StartOnOffTest(sender, e);
 
 
         }
@@ -815,7 +815,7 @@ namespace IxbeZo
         /// Each run logs to a new file named from the current time, for example
         /// FT8133_2020_01_31_13_05_09.xls.
         /// </summary>
-        private void btn_OnOffTest_Display_Click(object sender, RoutedEventArgs e)
+        private void StartOnOffTest(object sender, RoutedEventArgs e)
         {
 
             byte oldCtrl = 0;

@@ -271,7 +271,7 @@ namespace IxbeZo
         public int HandleVerifyFlow()
         {
             int nRet = 0;
-            UInt16 wModAddrFrame, wModLenFrame, wInitShitCrc;
+            UInt16 wModAddrFrame, wModLenFrame, wInitShiftCrc;
             UInt16 wModAddrFE;
 
             UInt16 bflash_add, bflash_len, afold_flash_add;
@@ -313,7 +313,7 @@ namespace IxbeZo
 
             wModAddrFrame = 0x00;        //帧头部分
             wModLenFrame = CRC_SEED;
-            wInitShitCrc = 0x0080;
+            wInitShiftCrc = 0x0080;
 
             wModAddrFE = 0x2EC;     //748
 

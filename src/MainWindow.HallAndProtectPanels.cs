@@ -665,13 +665,13 @@ namespace IxbeZo
         private void CheckSpdBlk0InputValid()
         {
             int iRejected = 0;
-            byte BYTE_RIL = 0;
+            byte bySpdBlk = 0;
             String strTemp = textBox_SpdBlk0.Text;
 
             try
             {
-                BYTE_RIL = byte.Parse(strTemp);
-                if (BYTE_RIL > 255)
+                bySpdBlk = byte.Parse(strTemp);
+                if (bySpdBlk > 255)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
                     iRejected = 1;
@@ -694,7 +694,7 @@ namespace IxbeZo
             // A rejection that put the stored value back in the box leaves it; otherwise the box's
             // value is written, 0 when parsing failed.
             if (iRejected == 0 || m_byIsLoadDefault != 1)
-                this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk0 = BYTE_RIL;
+                this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk0 = bySpdBlk;
 
             ShowSpdBlk0Speed();
         }
@@ -744,13 +744,13 @@ namespace IxbeZo
         private void CheckSpdBlk1InputValid()
         {
             int iRejected = 0;
-            byte BYTE_RIL = 0;
+            byte bySpdBlk = 0;
             String strTemp = textBox_SpdBlk1.Text;
 
             try
             {
-                BYTE_RIL = byte.Parse(strTemp);
-                if (BYTE_RIL > 255)
+                bySpdBlk = byte.Parse(strTemp);
+                if (bySpdBlk > 255)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
                     iRejected = 1;
@@ -771,7 +771,7 @@ namespace IxbeZo
             }
 
             if (iRejected == 0 || m_byIsLoadDefault != 1)
-                this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk1 = BYTE_RIL;
+                this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk1 = bySpdBlk;
 
             ShowSpdBlk1Speed();
         }
@@ -817,13 +817,13 @@ namespace IxbeZo
         private void CheckSpdBlk2InputValid()
         {
             int iRejected = 0;
-            byte BYTE_RIL = 0;
+            byte bySpdBlk = 0;
             String strTemp = textBox_SpdBlk2.Text;
 
             try
             {
-                BYTE_RIL = byte.Parse(strTemp);
-                if (BYTE_RIL > 255)
+                bySpdBlk = byte.Parse(strTemp);
+                if (bySpdBlk > 255)
                 {
                     MessageBox.Show("invalid value, please input decimal integer between 0 and 255.");
                     iRejected = 1;
@@ -844,7 +844,7 @@ namespace IxbeZo
             }
 
             if (iRejected == 0 || m_byIsLoadDefault != 1)
-                this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk2 = BYTE_RIL;
+                this.m_sMotorParamCfg.m_sOtherParamS5Cfg.wSpdBlk2 = bySpdBlk;
 
             ShowSpdBlk2Speed();
         }

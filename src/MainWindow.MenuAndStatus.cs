@@ -99,7 +99,7 @@ namespace IxbeZo
         /// no separator. For example, 0x05 appends "StallOVOL" and lights the stall and
         /// over-voltage lamps. Existing builder text is kept, and the method always returns true.
         /// </summary>
-        private bool GetFaultStringByIndex(StringBuilder strBuildTmp, byte byIndex)
+        private bool GetFaultStringByIndex(StringBuilder strBuildTmp, byte byFaultBits)
         {
             string strRet = strBuildTmp.ToString();
             int i = 0;
@@ -108,11 +108,11 @@ namespace IxbeZo
             // Lamps are reset to gray before decoding, so only bits set in this byte stay red. For
             // 0 the method stops here with every lamp gray and nothing appended.
             InitStautsDisplay();
-            if (0 == byIndex) return true;
+            if (0 == byFaultBits) return true;
             // A byte has eight bits, so cases 0..7 cover every set bit and default never runs.
             for (i = 0; i < 8; ++i)
             {
-                byMask = (byte)(byIndex & (1 << i));
+                byMask = (byte)(byFaultBits & (1 << i));
                 if (byMask > 0) // exist
                 {
                     switch (i)
