@@ -448,9 +448,9 @@ namespace IxbeZo
         private int SurspendReadThread()
         {
 
-            // A flag value of 1 means background reading is on. m_wReadThreadSuspended records that it
-            // was switched off here. It is never reset in this method, so every later restore sets
-            // the flag back to 1.
+            // A flag value of 1 means background reading is on. m_wReadThreadSuspended records
+            // that it was switched off here. It is never reset in this method, so every later
+            // restore sets the flag back to 1.
             if (DllDebuggerAPI._sStatusPollEn == 1)
             {
                 DllDebuggerAPI._sStatusPollEn = 0;
